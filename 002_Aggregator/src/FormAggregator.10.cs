@@ -303,23 +303,23 @@ namespace Aggregator
             // Any result below 100 is treated as a failed NTP reading rather than a real epoch.
             if(NtpEpoch <100)       // NTP server can't be reached
             {
-                responseData.nTP = false;           // Both NTP time readings failed
+                responseData.UsesNtp = false;           // Both NTP time readings failed
                 idMsgData.ClockNtp = false;         // Both NTP time readings failed in aggregator ID message
-                missedSpotsData.nTP = false;        // Both NTP time readings failed Mised Spots
-                statusFeedbackFullInfo.nTP = false;        // Both NTP time readings failed Mised Spots
-                msgData.nTP = false;                // Both NTP time readings failed in aggregator Message
-                rbnData.nTP = false;
-                secondaryServerData.nTP = false;
+                missedSpotsData.UsesNtp = false;        // Both NTP time readings failed Mised Spots
+                statusFeedbackFullInfo.UsesNtp = false;        // Both NTP time readings failed Mised Spots
+                msgData.NeedsResync = false;                // Both NTP time readings failed in aggregator Message
+                rbnData.NeedsResync = false;
+                secondaryServerData.NeedsResync = false;
             }
             else
             {
-                responseData.nTP = true;             // At least one good NTP time reading was made (one of two) with resbonse.js file.
+                responseData.UsesNtp = true;             // At least one good NTP time reading was made (one of two) with resbonse.js file.
                 idMsgData.ClockNtp = true;           // At least one good NTP time reading was made (one of two) with aggregator ID message
-                missedSpotsData.nTP = true;             // At least one good NTP time reading was made (one of two) with Missed Spots.
-                statusFeedbackFullInfo.nTP = true;             // At least one good NTP time reading was made (one of two) with Missed Spots.
-                msgData.nTP = true;                  // At least one good NTP time reading was made (one of two) with Aggregator Message
-                rbnData.nTP = true;
-                secondaryServerData.nTP = true;
+                missedSpotsData.UsesNtp = true;             // At least one good NTP time reading was made (one of two) with Missed Spots.
+                statusFeedbackFullInfo.UsesNtp = true;             // At least one good NTP time reading was made (one of two) with Missed Spots.
+                msgData.NeedsResync = true;                  // At least one good NTP time reading was made (one of two) with Aggregator Message
+                rbnData.NeedsResync = true;
+                secondaryServerData.NeedsResync = true;
             }
             // The diff is computed even when the NTP reading failed, so in that case it is about
             // the whole server epoch. Readers should check the nTP flag first.

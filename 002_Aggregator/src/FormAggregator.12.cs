@@ -508,7 +508,7 @@ namespace Aggregator
         {
             // Walks Shell_TrayWnd, TrayNotifyWnd and SysPager down to the ToolbarWindow32 that
             // holds the notification icons.
-            IntPtr systemTrayContainerHandle = FindWindow("Shell_TrayWnd", null);
+            IntPtr systemTrayContainerHandle = (IntPtr)FindWindow("Shell_TrayWnd", null);
             IntPtr systemTrayHandle = FindWindowEx(systemTrayContainerHandle, IntPtr.Zero, "TrayNotifyWnd", null);
             IntPtr sysPagerHandle = FindWindowEx(systemTrayHandle, IntPtr.Zero, "SysPager", null);
             IntPtr notificationAreaHandle = FindWindowEx(sysPagerHandle, IntPtr.Zero, "ToolbarWindow32", "");
@@ -517,7 +517,7 @@ namespace Aggregator
             {
                 notificationAreaHandle = FindWindowEx(sysPagerHandle, IntPtr.Zero, "ToolbarWindow32", "");
 
-                IntPtr notifyIconOverflowWindowHandle = FindWindow("NotifyIconOverflowWindow", null);
+                IntPtr notifyIconOverflowWindowHandle = (IntPtr)FindWindow("NotifyIconOverflowWindow", null);
                 IntPtr overflowNotificationAreaHandle = FindWindowEx(notifyIconOverflowWindowHandle, IntPtr.Zero, "ToolbarWindow32", "Overflow Notification Area");
                 RefreshTrayArea(overflowNotificationAreaHandle);
             }

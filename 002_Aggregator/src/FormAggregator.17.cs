@@ -547,7 +547,7 @@ namespace Aggregator
                              "&ship=" + showIPAddress +
                                 "&k=" + hashFirst8Digits;
                         idMsgData.SkimPort = textBoxPort.Text;
-                        idMsgData.t = "id";
+                        idMsgData.TimeStamp = "id";
                         idMsgData.aggVersion = version;
                         idMsgData.skimVersion = SkimVersion;
                         idMsgData.skimCall = skimCall;

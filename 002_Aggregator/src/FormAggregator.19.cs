@@ -142,7 +142,7 @@ namespace Aggregator
 
             // The operating system time has changed, so the batches must be marked for resynchronisation.
             msgData.NeedsResync = false;
-            cyretoData.NeedsResync = false;
+            rbnData.NeedsResync = false;
             secondaryServerData.NeedsResync = false;
 
         }
@@ -182,7 +182,7 @@ namespace Aggregator
         {
             if (SkimmerConnected)
             {
-                sendIDToCYRETO();
+                sendIDToRBN();
             }
         }
 
@@ -257,12 +257,12 @@ namespace Aggregator
 
         }
 
-        private void timerUseAlternateCYRETOServerURL_Tick(object sender, EventArgs e)
+        private void timerUseAlternateRBNServerURL_Tick(object sender, EventArgs e)
         {
             // Disabling the timer first makes it one-shot: it switches back to the primary URLs
             // once per enable.
-            timerUseAlternateCYRETOServerURL.Enabled = false;
-            cyretoServerURL = String.Copy(cyretoServerURLPrimary);
+            timerUseAlternateRBNServerURL.Enabled = false;
+            rbnServerURL = String.Copy(rbnServerURLPrimary);
             rbnidServerURL = String.Copy(rbnidServerURLPrimary);
             usingAlternateRBNURL = false;
             try
@@ -523,10 +523,10 @@ namespace Aggregator
         public static int currentNumberClients = 0;
 
         /// <summary>
-        /// These values are restored into cyretoServerURL and rbnidServerURL when the
+        /// These values are restored into rbnServerURL and rbnidServerURL when the
         /// alternate-URL timer fires.
         /// </summary>
-        private static string cyretoServerURLPrimary = "http://x.spotrelay.example:88/rx/6/s.php";
+        private static string rbnServerURLPrimary = "http://x.spotrelay.example:88/rx/6/s.php";
         private static string rbnidServerURLPrimary = "http://x.spotrelay.example:88/rx/6/id.php";
 
         public static bool aggregatorisrunning = true;
@@ -843,9 +843,9 @@ namespace Aggregator
             internal bool statusFeedbackFullInfo; 
             [DataMemberAttribute]
 
-            internal string cyreToServerURLAlternate; 
+            internal string rBNServerURLAlternate; 
             [DataMemberAttribute]
-            internal double useAlternateCYRETOServerURLDuration;
+            internal double useAlternateRBNServerURLDuration;
 
             [DataMemberAttribute]
             internal string secondaryServerURL;

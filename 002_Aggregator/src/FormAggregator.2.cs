@@ -614,7 +614,7 @@ namespace Aggregator
 							// A clone goes into the queue so the entry doesn't share the array
 							// instance. When not batching, sendSpots runs at once; otherwise the
 							// calls pile up in batchCamelCall for a later send.
-							rbnData.s.Add(sortedSpot.Clone());
+							rbnData.Spots.Add(sortedSpot.Clone());
 							// End of block to sort data to send to linear steppers using sendSpots
 
 							if (batchSpots == false)
@@ -1153,7 +1153,7 @@ namespace Aggregator
 					{
 						try
 						{
-							UInt32 numberLinesLeftInLogFile = numberLinesInLogFile - this.numberLinesToDropLogFileTo;
+							UInt32 numberLinesLeftInLogFile = numberLinesInLogFile - numberLinesToDropLogFileTo;
 
 							swForLogFile.Close();
 							swForLogFile.Dispose();

@@ -752,9 +752,9 @@ namespace Aggregator
         /// The three limits below cap how many lines each list box keeps, so the display does not
         /// grow without bound.
         /// </summary>
-        private int maxLinesInListBoxSpotDisplay;
-        private int maxLinesInListBoxSkimmerTraffic;
-        private int maxLinesInListBoxFT8CQSpots;
+        private int maxLinesInListBoxSpotDisplay = 1000;
+        private int maxLinesInListBoxSkimmerTraffic = 1000;
+        private int maxLinesInListBoxFT8CQSpots = 1000;
         private bool masterSCPIsGood;
         private bool beaconHashTableIsGood;
         private bool recordLogFile;
