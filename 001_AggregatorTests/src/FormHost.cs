@@ -1,0 +1,107 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Aggregator.Tests
+{
+    /// <summary>
+    /// Runs FormAggregator as Main does, on its own thread with its own message loop, in the
+    /// test output folder (where Aggregator.exe, its stand-in libraries and Aggregator.ini are).
+    /// </summary>
+    public sealed class FormHost : IDisposable
+    {
+        public FormAggregator Form;
+        private static Control invoker;
+
+        public static string Folder => Path.GetDirectoryName(typeof(FormAggregator).Assembly.Location);
+
+        /// <summary>
+        /// One message loop serves every form of the test run; Mono's WinForms does not take a
+        /// second loop on a new thread well.
+        /// </summary>
+        private static Control Invoker()
+        {
+            if (invoker == null)
+            {
+                var ready = new ManualResetEvent(false);
+                var thread = new Thread(() =>
+                {
+                    invoker = new Control();
+                    invoker.CreateControl();
+                    ready.Set();
+                    Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.WaitOne();
+            }
+            return invoker;
+        }
+
+        public FormHost()
+        {
+            Environment.CurrentDirectory = Folder;
+            SetStatic("aggregatorisrunning", true);
+            SetStatic("listeningForConnections", false);
+            var shown = new ManualResetEvent(false);
+            Invoker().Invoke((Action)(() =>
+            {
+                Form = new FormAggregator();
+                Form.Shown += (s, e) => shown.Set();
+                Form.Show();
+            }));
+            Assert(shown.WaitOne(30000), "form did not open");
+            // The start-up work runs from a 500 ms timer once the window is shown.
+            WaitFor(() => !Get<System.Windows.Forms.Timer>("timerPerformStartUpFunctions").Enabled);
+            Thread.Sleep(300);
+        }
+
+        public static void Assert(bool condition, string message)
+        {
+            if (!condition) throw new Exception(message);
+        }
+
+        public T Ui<T>(Func<T> func) => (T)Invoker().Invoke(func);
+
+        public void Ui(Action action) => Invoker().Invoke(action);
+
+        public T Control<T>(string name) where T : Control =>
+            Ui(() => (T)Form.Controls.Find(name, true)[0]);
+
+        public T Get<T>(string field) => Ui(() => (T)Field(field).GetValue(Form));
+
+        public void Set(string field, object value) => Ui(() => Field(field).SetValue(Form, value));
+
+        public object Call(string method, params object[] args) =>
+            Ui(() => typeof(FormAggregator).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(Form, args));
+
+        public static void SetStatic(string field, object value) => Field(field).SetValue(null, value);
+
+        private static FieldInfo Field(string name) =>
+            typeof(FormAggregator).GetField(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+
+        /// <summary>Waits, pumping nothing itself, until the condition holds on the form's thread.</summary>
+        public void WaitFor(Func<bool> condition, int milliseconds = 20000)
+        {
+            DateTime end = DateTime.UtcNow.AddMilliseconds(milliseconds);
+            while (!Ui(condition))
+            {
+                Assert(DateTime.UtcNow < end, "condition not met in time");
+                Thread.Sleep(100);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!Ui(() => Form.IsDisposed))
+            {
+                Ui(() => Form.Close());
+            }
+            // The program opens its log once per process; each form of the test run opens it again.
+            Ui(() => ((StreamWriter)Field("swForLogFile").GetValue(null))?.Close());
+        }
+    }
+}
