@@ -71,6 +71,43 @@ namespace Aggregator.Tests
         public T Control<T>(string name) where T : Control =>
             Ui(() => (T)Form.Controls.Find(name, true)[0]);
 
+        /// <summary>Brings the control's tab to the front, as a user would, and clicks it.</summary>
+        public void Click(string name)
+        {
+            Ui(() =>
+            {
+                Control control = Form.Controls.Find(name, true)[0];
+                for (Control parent = control.Parent; parent != null; parent = parent.Parent)
+                {
+                    var page = parent as TabPage;
+                    if (page != null) ((TabControl)page.Parent).SelectedTab = page;
+                }
+                if (control is Button) ((Button)control).PerformClick();
+                else if (control is RadioButton) ((RadioButton)control).Checked = true;
+                else ((CheckBox)control).Checked = !((CheckBox)control).Checked;
+            });
+        }
+
+        public string Text(string name) => Ui(() => Form.Controls.Find(name, true)[0].Text);
+
+        public void SetText(string name, string text) => Ui(() => Form.Controls.Find(name, true)[0].Text = text);
+
+        public string[] Items(string listBox) => Ui(() =>
+        {
+            var items = ((ListBox)Form.Controls.Find(listBox, true)[0]).Items;
+            var lines = new string[items.Count];
+            items.CopyTo(lines, 0);
+            return lines;
+        });
+
+        /// <summary>Connects the primary Skimmer to a decoder on this port and waits for the sign-on.</summary>
+        public void ConnectPrimary(int port)
+        {
+            SetText("textBoxPort", port.ToString());
+            Click("buttonSkimmerConnect");
+            WaitFor(() => !Form.Controls.Find("labelSkmUserMsg", true)[0].Text.StartsWith("Attempting"));
+        }
+
         public T Get<T>(string field) => Ui(() => (T)Field(field).GetValue(Form));
 
         public void Set(string field, object value) => Ui(() => Field(field).SetValue(Form, value));

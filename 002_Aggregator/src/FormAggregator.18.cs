@@ -262,11 +262,12 @@ namespace Aggregator {
             if (radioButtonShowSpots.Checked)
             {
                 labelLocalUserMessage.Text = "Aggregator listening for local users on port " + textBoxLocalUserPortNumber.Text + ".";
+                // Set before the thread starts: its accept loop runs only while this is true.
+                listeningForConnections = true;
                 ListenThread = new Thread(new ThreadStart(ListenForNewUser));
                 // A background thread does not keep the process alive after the form closes.
                 ListenThread.IsBackground = true;
                 ListenThread.Start();
-                listeningForConnections = true;
             }
             else
             {

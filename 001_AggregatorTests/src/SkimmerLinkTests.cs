@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.TestTools.UnitTesting;
+
+namespace Aggregator.Tests
+{
+    [TestClass]
+    public class SkimmerLinkTests
+    {
+        const string Sett = "SETT: vlNormal 7000.0-7100.0,14000.0-14100.0";
+
+        [TestInitialize]
+        public void EmptyFolder()
+        {
+            File.Delete(Path.Combine(FormHost.Folder, "Aggregator.ini"));
+        }
+
+        static FakeSkimmer SkimmerServer() =>
+            new FakeSkimmer(Sett, "Please enter your callsign: Password: ", "Skimmer Server v1.6 is operated by John, K1ABC", "in Boston MA (FN42ab)");
+
+        [TestMethod]
+        public void PrimarySkimmerLogsInAndItsSpotsReachTrafficAndDisplay()
+        {
+            using (var skimmer = SkimmerServer())
+            using (var host = new FormHost())
+            {
+                host.Click("radioButtonShowAllSpots");
+                host.ConnectPrimary(skimmer.Port);
+                StringAssert.StartsWith(host.Text("labelSkmUserMsg"), "Connected to the Skimmer Server operated by K1ABC in FN42ab.");
+                Assert.AreEqual("N0CALL/PASSWORD", skimmer.Login);
+                host.WaitFor(() => host.Text("labelSkimmerFreqBands") == "Skimmer frequency band(s): 7000.0-7100.0, 14000.0-14100.0");
+                string spot = FakeSkimmer.Spot("14025.0", "W1AW", 15, 22, "CQ");
+                skimmer.Send(spot);
+                host.WaitFor(() => host.Items("listBoxSpotDisplay").Any(l => l.Contains("W1AW")));
+                Assert.IsTrue(host.Items("listBoxSkimmerTraffic").Any(l => l.StartsWith(" 0DX de K1ABC-#:   14025.0  W1AW") && l.Contains("CW")));
+                Assert.IsTrue(host.Items("listBoxSkimmerTraffic").Any(l => l == " 0" + Sett));
+            }
+        }
+
+        [TestMethod]
+        public void OtherSignOnFormsAreParsed()
+        {
+            var forms = new[]
+            {
+                new[] { "CW Skimmer v2.1 is operated by Ann, W9XYZ in Chicago (EN61aa)", "Connected to the CW Skimmer operated by W9XYZ in EN61aa." },
+                new[] { "RCKskimmer Server v1.2 is operated by Bob, DL1AB in Berlin (JO62qm)", "Connected to the RCKskimmer operated by DL1AB in JO62qm." },
+            };
+            using (var host = new FormHost())
+            {
+                foreach (var form in forms)
+                {
+                    using (var skimmer = new FakeSkimmer(Sett, "Login ok", form[0]))
+                    {
+                        host.ConnectPrimary(skimmer.Port);
+                        StringAssert.StartsWith(host.Text("labelSkmUserMsg"), form[1]);
+                        host.Click("buttonSkimmerDisconnect");
+                    }
+                }
+                using (var skimmer = new FakeSkimmer(Sett, "Login ok", "RTTY Skimmer Server v1.1 is operated by Cy, N1XX", "in Hartford (FN31pr)"))
+                {
+                    host.ConnectPrimary(skimmer.Port);
+                    StringAssert.StartsWith(host.Text("labelSkmUserMsg"), "Connected to the Rttyskimserv operated by N1XX in FN31pr.");
+                }
+            }
+        }
+
+        [TestMethod]
+        public void AShortGridIsRefusedWithAMessageAndNoReconnect()
+        {
+            using (var skimmer = new FakeSkimmer(Sett, "Login ok", "Skimmer Server v1.6 is operated by John, K1ABC", "in Boston (FN4)"))
+            using (var host = new FormHost())
+            {
+                host.SetText("textBoxPort", skimmer.Port.ToString());
+                host.Click("buttonSkimmerConnect");
+                host.WaitFor(() => Application.OpenForms.Cast<Form>().Any(f => f.Text == "Primary Skimmer Callsign Or Grid Square Is Invalid"), 15000);
+                host.Ui(() => Application.OpenForms.Cast<Form>().First(f => f.Text == "Primary Skimmer Callsign Or Grid Square Is Invalid").Close());
+                host.WaitFor(() => host.Text("labelSkmUserMsg") == "Primary Skimmer callsign or grid square is invalid.");
+                Assert.IsFalse(host.Get<System.Windows.Forms.Timer>("timerTrySkimConnection").Enabled);
+            }
+        }
+
+        [TestMethod]
+        public void LocalUsersGetSpotsAndTheirCommandsAnswered()
+        {
+            using (var skimmer = SkimmerServer())
+            using (var host = new FormHost())
+            {
+                host.Click("radioButtonShowAllSpots");
+                host.ConnectPrimary(skimmer.Port);
+                using (var user = new TcpClient("127.0.0.1", 7550))
+                {
+                    var reader = new StreamReader(user.GetStream());
+                    var writer = new StreamWriter(user.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
+                    user.ReceiveTimeout = 15000;
+                    StringAssert.StartsWith(reader.ReadLine(), "Welcome to Aggregator.");
+                    Thread.Sleep(500);
+                    skimmer.Send(FakeSkimmer.Spot("14025.0", "W1AW", 15, 22, "CQ"));
+                    string line;
+                    while (!(line = reader.ReadLine()).Contains("W1AW")) { }
+                    writer.WriteLine("sh/dx");
+                    while (!(line = reader.ReadLine()).Contains("W1AW")) { }
+                    writer.WriteLine("sh");
+                    Assert.AreEqual("I don't recognize that command.", reader.ReadLine());
+                    writer.WriteLine("bye");
+                    while ((line = reader.ReadLine()) != null) { }
+                }
+                host.Click("radioButtonShowNoSpots");
+                Assert.AreEqual("Aggregator's Local Port is disabled.", host.Text("labelLocalUserMessage"));
+                Assert.ThrowsException<SocketException>(() => new TcpClient("127.0.0.1", 7550));
+            }
+        }
+    }
+}
