@@ -46,6 +46,9 @@ namespace Aggregator.Tests
             Environment.CurrentDirectory = Folder;
             SetStatic("aggregatorisrunning", true);
             SetStatic("listeningForConnections", false);
+            // The local users' spot history is static: each form of the test run starts it empty.
+            FormAggregator.listSpotsForLocalUserHistory.Clear();
+            FormAggregator.listTimeSpotsAddedToLocalUserHistory.Clear();
             var shown = new ManualResetEvent(false);
             Invoker().Invoke((Action)(() =>
             {

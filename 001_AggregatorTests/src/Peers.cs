@@ -130,7 +130,12 @@ namespace Aggregator.Tests
                 string[] r = w.Split('-');
                 settings.Add("{\"startFreq\":" + r[0] + ",\"endFreq\":" + r[1] + ",\"cq\":true,\"de\":true,\"bcn\":true,\"modes\":\"CW\"}");
             }
-            return "{\"serverEpoch\":0,\"nodeId\":\"n1\",\"serverUploadInterval\":0,\"Limit3Min\":3000,\"serverMessages\":[\"Hello from the test\"],"
+            // The extra fields given replace these defaults.
+            foreach (string field in new[] { "\"serverUploadInterval\":0", "\"Limit3Min\":3000" })
+            {
+                if (!extra.Contains(field.Split(':')[0])) extra += "," + field;
+            }
+            return "{\"serverEpoch\":0,\"nodeId\":\"n1\",\"serverMessages\":[\"Hello from the test\"],"
                 + "\"skimmerSkew\":[\"14,0.05\"],\"spotWindows\":[],\"secondarySpotWindows\":[],\"spotSettings\":[" + string.Join(",", settings) + "]"
                 + extra + "}";
         }
