@@ -14,21 +14,25 @@ namespace Aggregator.Tests
     /// </summary>
     public sealed class FakeSkimmer : IDisposable
     {
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener listener;
         private StreamWriter writer;
+        private TcpClient client;
         public readonly ManualResetEvent LoggedIn = new ManualResetEvent(false);
         public string Login;
 
         public int Port => ((IPEndPoint)listener.LocalEndpoint).Port;
 
-        public FakeSkimmer(string sett, params string[] signOn)
+        public FakeSkimmer(string sett, params string[] signOn) : this(0, sett, signOn) { }
+
+        public FakeSkimmer(int port, string sett, params string[] signOn)
         {
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             new Thread(() =>
             {
                 try
                 {
-                    var client = listener.AcceptTcpClient();
+                    client = listener.AcceptTcpClient();
                     var reader = new StreamReader(client.GetStream());
                     writer = new StreamWriter(client.GetStream()) { NewLine = "\r\n", AutoFlush = true };
                     Login = reader.ReadLine() + "/" + reader.ReadLine();
@@ -66,7 +70,11 @@ namespace Aggregator.Tests
             return s.ToString();
         }
 
-        public void Dispose() => listener.Stop();
+        public void Dispose()
+        {
+            listener.Stop();
+            client?.Close();
+        }
     }
 
     /// <summary>

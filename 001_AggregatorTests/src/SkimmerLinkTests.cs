@@ -113,5 +113,23 @@ namespace Aggregator.Tests
                 Assert.ThrowsException<SocketException>(() => new TcpClient("127.0.0.1", 7550));
             }
         }
+
+        [TestMethod]
+        public void ALostDecoderIsReportedAndReconnected()
+        {
+            var skimmer = SkimmerServer();
+            int port = skimmer.Port;
+            using (var host = new FormHost())
+            {
+                host.ConnectPrimary(port);
+                skimmer.Dispose();
+                host.WaitFor(() => host.Text("labelSkmUserMsg").StartsWith("Could not connect to primary Skimmer"), 90000);
+                Assert.IsTrue(host.Items("listBoxSkimmerTraffic").Length < 10);
+                using (skimmer = new FakeSkimmer(port, Sett, "Login ok", "Skimmer Server v1.6 is operated by John, K1ABC", "in Boston MA (FN42ab)"))
+                {
+                    host.WaitFor(() => host.Text("labelSkmUserMsg").StartsWith("Connected to the Skimmer Server"), 30000);
+                }
+            }
+        }
     }
 }

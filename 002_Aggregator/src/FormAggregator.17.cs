@@ -632,6 +632,8 @@ namespace Aggregator
                 {
                     //wait here for incoming messages - required by protocol.
                     string line = srSkimmerReceiver.ReadLine();
+                    // A closed link reads as null; it is left to the keep-alive timer to notice.
+                    if (line == null) throw new IOException("Skimmer closed the connection.");
                     if (logSpotProcessing) { swForLogFile.WriteLine(line + " Received."); swForLogFile.Flush(); }
 
                     // Lines from this source carry the same " 0" prefix used for every
