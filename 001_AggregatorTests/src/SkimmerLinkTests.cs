@@ -131,5 +131,43 @@ namespace Aggregator.Tests
                 }
             }
         }
+
+        [TestMethod]
+        public void ASecondarySkimmerAddsItsSpotsAndBands()
+        {
+            using (var secondary = new FakeSkimmer("SETT: vlNormal 21000.0-21150.0", "Login ok", "Skimmer Server v1.6 is operated by Ann, W9XYZ"))
+            using (var skimmer = SkimmerServer())
+            using (var rbn = new FakeRbn(FakeRbn.Reply("", "14000-14100")))
+            using (var host = new FormHost())
+            {
+                host.SetText("textBox1Port", secondary.Port.ToString());
+                host.Click("buttonSkim1Connect");
+                host.WaitFor(() => host.Text("labelSecSkim1Sett").StartsWith("SETT: vlNormal 21000.0-21150.0"));
+                Assert.AreEqual("Connected", host.Text("labelSkim1Status"));
+                host.ConnectPrimary(skimmer.Port);
+                host.WaitFor(() => rbn.Posted("id.php").Count > 0);
+                StringAssert.Contains(rbn.Posted("id.php")[0], "\"bandLimits\":\"7000.0-7100.0,14000.0-14100.0,21000.0-21150.0\"");
+                secondary.Send(FakeSkimmer.Spot("21025.0", "JA1ZZZ", 9, 25, "CQ"));
+                host.WaitFor(() => host.Items("listBoxSkimmerTraffic").Any(l => l.StartsWith(" 1DX de K1ABC-#:   21025.0  JA1ZZZ")));
+                host.Click("buttonSkim1Disconnect");
+                Assert.AreEqual("Disconnected", host.Text("labelSkim1Status"));
+            }
+        }
+
+        [TestMethod]
+        public void CombineSkimmersSignsOnAndBuildsSettFromTheTab()
+        {
+            using (var skimmer = new FakeSkimmer(Sett, "Login ok", "Anything at all"))
+            using (var host = new FormHost())
+            {
+                host.Click("checkBoxUsingCombineSkimmers");
+                host.SetText("textBoxCombineSkimmersCallsign", "K9CMB");
+                host.SetText("textBoxCombineSkimmersGridSquare", "EN52ab");
+                host.Click("checkBoxCombineSkimmers20");
+                host.ConnectPrimary(skimmer.Port);
+                StringAssert.StartsWith(host.Text("labelSkmUserMsg"), "Connected to the Skimmer Combiner operated by K9CMB in EN52ab.");
+                host.WaitFor(() => host.Text("labelSkimmerFreqBands").StartsWith("Skimmer frequency band(s): 14000"));
+            }
+        }
     }
 }
