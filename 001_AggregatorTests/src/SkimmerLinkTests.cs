@@ -169,5 +169,26 @@ namespace Aggregator.Tests
                 host.WaitFor(() => host.Text("labelSkimmerFreqBands").StartsWith("Skimmer frequency band(s): 14000"));
             }
         }
+
+        [TestMethod]
+        public void TrafficGoesToTheLogFileAndFreezeStopsTheList()
+        {
+            using (var skimmer = SkimmerServer())
+            using (var host = new FormHost())
+            {
+                host.Click("checkBoxRecordLogFile");
+                host.ConnectPrimary(skimmer.Port);
+                skimmer.Send(FakeSkimmer.Spot("14025.0", "W1AW", 15, 22, "CQ"));
+                host.WaitFor(() => host.Items("listBoxSkimmerTraffic").Any(l => l.Contains("W1AW")));
+                host.Click("checkBoxSkimmerTrafficDisplayFreeze");
+                skimmer.Send(FakeSkimmer.Spot("14030.0", "K2ABC", 9, 20, "CQ"));
+                Thread.Sleep(2000);
+                Assert.IsFalse(host.Items("listBoxSkimmerTraffic").Any(l => l.Contains("K2ABC")));
+            }
+            // Closing the program closes its log.
+            string log = File.ReadAllText(Path.Combine(FormHost.Folder, "AggregatorLog.txt"));
+            StringAssert.Contains(log, " 0DX de K1ABC-#:   14025.0  W1AW");
+            StringAssert.Contains(log, " 0DX de K1ABC-#:   14030.0  K2ABC");
+        }
     }
 }
