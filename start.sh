@@ -10,9 +10,9 @@ for project in 002_Aggregator/Aggregator.csproj stubs/SkimSrv/SkimSrv.csproj stu
 done
 (cd stubs/RbnServer/bin/Debug && exec mono RbnServer.exe) > /tmp/RbnServer.log 2>&1 &
 rbn=$!
-(cd stubs/SkimSrv/bin/Debug && exec mono SkimSrv.exe) > /tmp/SkimSrv.log 2>&1 &
-skim=$!
-trap 'kill $rbn $skim 2>/dev/null' EXIT
+(cd stubs/SkimSrv/bin/Debug && exec ./SkimSrv.exe) > /tmp/SkimSrv.log 2>&1 &
+# Rotation may have restarted the Skimmer programs under their own names.
+trap 'kill $rbn 2>/dev/null; pkill -x SkimSrv.exe; pkill -x RttySkimServ.ex; true' EXIT
 export http_proxy=http://127.0.0.1:8090 PATH="$top/stubs:$PATH" MONO_IOMAP=all
 cd 002_Aggregator/bin/Debug
 mono Aggregator.exe

@@ -1,12 +1,15 @@
 // Stand-in for Skimmer Server (SkimSrv.exe), the CW decoder program that Aggregator logs in to
 // over telnet. The real program decodes a receiver; this one only plays its telnet side: it asks
-// for a call and a password, sends the sign-on lines, answers SKIMMER/SETT from its ini file and
-// relays the "DX de" lines of a spots file to every logged-in client. Built a second time as
-// RttySkimServ.exe it signs on as "RTTY Skimmer Server".
+// for a call and a password, sends the sign-on lines, answers SKIMMER/SETT with the segments its
+// ini file selects and relays the "DX de" lines of a spots file to every logged-in client.
+// It runs as SkimSrv.exe, or as RttySkimServ.exe for the RTTY Skimmer Server, through the native
+// starter in launcher.c, which gives the process that name.
 //
-// Start: SkimSrv.exe [ini="<file>"]   (default: SkimSrv.ini beside the exe)
+// Start: SkimSrv.exe [ini="<file>"]   (default: SkimSrv.ini or RttySkimServ.ini beside the exe)
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -29,7 +32,7 @@ static class Program
     static void Main(string[] args)
     {
         string exeFolder = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-        string iniFile = Path.Combine(exeFolder, "SkimSrv.ini");
+        string iniFile = Path.Combine(exeFolder, ProgramName() == "Skimmer Server" ? "SkimSrv.ini" : "RttySkimServ.ini");
         foreach (string arg in args)
         {
             if (arg.StartsWith("ini=", StringComparison.OrdinalIgnoreCase))
@@ -60,8 +63,29 @@ static class Program
 
     static string ProgramName()
     {
-        return Assembly.GetEntryAssembly().GetName().Name.StartsWith("Rtty", StringComparison.OrdinalIgnoreCase)
+        return Path.GetFileName(Process.GetCurrentProcess().MainModule.FileName).StartsWith("Rtty", StringComparison.OrdinalIgnoreCase)
             ? "RTTY Skimmer Server" : "Skimmer Server";
+    }
+
+    /// <summary>
+    /// The receiver's segments: at the sample rate that Rate selects (0, 1, 2: 48, 96, 192 kHz),
+    /// each center frequency (Hz) of CenterFreqs[kHz] whose flag in SegmentSel[kHz] is 1.
+    /// </summary>
+    static string Segments()
+    {
+        int kHz = 48 << int.Parse(Setting("Rate", "0"));
+        string[] centers = Setting("CenterFreqs" + kHz, "").Split(',');
+        string[] selected = Setting("SegmentSel" + kHz, "").Split(',');
+        var segments = new List<string>();
+        for (int i = 0; i < centers.Length && i < selected.Length; i++)
+        {
+            if (selected[i].Trim() == "1")
+            {
+                double center = double.Parse(centers[i], CultureInfo.InvariantCulture) / 1000;
+                segments.Add((center - kHz / 2.0).ToString("0.0", CultureInfo.InvariantCulture) + "-" + (center + kHz / 2.0).ToString("0.0", CultureInfo.InvariantCulture));
+            }
+        }
+        return segments.Count > 0 ? string.Join(",", segments) : "-";
     }
 
     static void Serve(TcpClient client)
@@ -90,7 +114,7 @@ static class Program
                     {
                         lock (writer)
                         {
-                            writer.WriteLine("SETT: vl" + Setting("ValidationLevel", "Normal") + " " + (Setting("CqOnly", "0") == "1" ? "CQ " : "") + Setting("Segments", "-"));
+                            writer.WriteLine("SETT: vl" + Setting("ValidationLevel", "Normal") + " " + (Setting("CqOnly", "0") == "1" ? "CQ " : "") + Segments());
                         }
                     }
                 }
