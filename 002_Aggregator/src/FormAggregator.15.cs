@@ -407,7 +407,7 @@ namespace Aggregator
             string iniContestFile = textBoxRTTYSkimServIniLocation.Text.Replace("RttySkimServ.ini", "Contests.ini"); // International Version
             Process myProcess = new Process(); // NOTE-yep, this is the right "Text Editor." :)  modify path if necessary "C:\Windows\notepad.exe" 
             myProcess.StartInfo.FileName = "notepad.exe";
-            myProcess.StartInfo.Arguments = iniContestFile;
+            myProcess.StartInfo.Arguments = "\"" + iniContestFile + "\"";
             myProcess.Start();
         }
 
@@ -470,7 +470,7 @@ namespace Aggregator
 
             Process myProcess = new Process(); // NOTE-yep, this is the right "Text Editor." :)  modify path if necessary "C:\Windows\notepad.exe" 
             myProcess.StartInfo.FileName = "notepad.exe";
-            myProcess.StartInfo.Arguments = s;
+            myProcess.StartInfo.Arguments = "\"" + s + "\"";
             myProcess.Start();
         }
         /// <summary>

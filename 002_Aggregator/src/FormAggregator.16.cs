@@ -810,7 +810,7 @@ namespace Aggregator
 
             Process p3 = new Process();
             p3.StartInfo.FileName = "notepad.exe";
-            p3.StartInfo.Arguments = thePath;
+            p3.StartInfo.Arguments = "\"" + thePath + "\"";
             p3.Start();
         }
     }
