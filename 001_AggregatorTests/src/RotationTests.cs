@@ -71,6 +71,12 @@ namespace Aggregator.Tests
                     host.WaitFor(() => host.Text("labelStatusRotationStatus2") == ".ini changed to slot1.ini", 30000);
                     host.WaitFor(() => host.Text("labelSkimmerFreqBands") == "Skimmer frequency band(s): 7000.0-7096.0", 30000);
                     host.WaitFor(() => host.Text("labelSecSkim8Sett").Contains("7000.0-7096.0"), 30000);
+                    // The sun times that SR/SS slots use are worked out for the grid at log-in.
+                    bool good;
+                    double riseHours, riseMins, setHours, setMins, lat, lon;
+                    FormAggregator.FindSunriseSunSet("FN42ab", out good, out riseHours, out riseMins, out setHours, out setMins, out lat, out lon);
+                    Assert.AreEqual("For FN42ab estimated sunrise is " + riseHours + ":" + riseMins.ToString("00") + " UTC, sunset " + setHours + ":" + setMins.ToString("00") + " UTC.",
+                        host.Text("labelIniCalculatedSunRiseSunSetTimes"));
 
                     // Slot 1 came up 45-49 minutes ago and slot 2 10-14 minutes ago: slot 2 is the one to run.
                     int now = MinutesOfDayUtcNow;

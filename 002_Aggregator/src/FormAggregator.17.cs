@@ -571,11 +571,10 @@ namespace Aggregator
                         // Kept for the periodic sunrise and sunset update.
                         skimGridForSunriseSunset = skimGrid;
 
-                        double sunTransitDegrees;
+                        double sunTransitDegrees, gridLongitude;
                         timerUpdateSunriseSunsetTimes.Enabled = true;
-                        // Both of the last two out arguments land in sunTransitDegrees, which is
-                        // not read afterward.
-                        FindSunriseSunSet(skimGrid, out sunRiseSunSetCalculationGood, out sunriseHours, out sunriseMins, out sunsetHours, out sunsetMins, out sunTransitDegrees, out sunTransitDegrees);
+                        // The grid's latitude and longitude are not read afterward.
+                        FindSunriseSunSet(skimGrid, out sunRiseSunSetCalculationGood, out sunriseHours, out sunriseMins, out sunsetHours, out sunsetMins, out sunTransitDegrees, out gridLongitude);
                         if (sunRiseSunSetCalculationGood == true)
                         {
                             labelIniCalculatedSunRiseSunSetTimes.Text = "For " + skimGrid + " estimated sunrise is " + sunriseHours + ":" + sunriseMins.ToString("00") + " UTC, sunset " + sunsetHours + ":" + sunsetMins.ToString("00") + " UTC." ;
