@@ -23,15 +23,15 @@ namespace Aggregator.Tests
 
         static int MinutesOfDayUtcNow => (int)DateTime.UtcNow.TimeOfDay.TotalMinutes;
 
-        /// <summary>Sets a slot's "Use" box, hours and minutes as a user would.</summary>
-        static void SetSlot(FormHost host, int slot, string use, int minutes, bool ticked = true)
+        /// <summary>Sets a slot's "Use" box, hours and minutes and ticks it, as a user would.</summary>
+        static void SetSlot(FormHost host, int slot, string use, int minutes)
         {
             host.Ui(() =>
             {
                 ((ComboBox)host.Form.Controls.Find("comboBoxIni" + slot, true)[0]).Text = use;
                 ((NumericUpDown)host.Form.Controls.Find("numericUpDownIni" + slot + "Hours", true)[0]).Value = minutes / 60;
                 ((NumericUpDown)host.Form.Controls.Find("numericUpDownIni" + slot + "Mins", true)[0]).Value = minutes % 60;
-                ((CheckBox)host.Form.Controls.Find("checkBoxIni" + slot, true)[0]).Checked = ticked;
+                ((CheckBox)host.Form.Controls.Find("checkBoxIni" + slot, true)[0]).Checked = true;
             });
         }
 
