@@ -39,5 +39,24 @@ namespace Aggregator.Tests
                 Assert.AreEqual("14000.0", host.Ui(() => host.Control<TextBox>("textBoxBaseFreq").Text));
             }
         }
+
+        [TestMethod]
+        public void TheTrayIconsMenuHidesAndShowsTheWindowAndItsExitSavesTheSettings()
+        {
+            using (var host = new FormHost())
+            {
+                Assert.IsTrue(host.Ui(() => host.Get<NotifyIcon>("notifyIcon1").Visible));
+                ToolStripItemCollection menu = host.Ui(() => host.Get<NotifyIcon>("notifyIcon1").ContextMenuStrip.Items);
+                host.Ui(() => menu[0].PerformClick());
+                Assert.IsFalse(host.Ui(() => host.Form.Visible));
+                host.Ui(() => menu[0].PerformClick());
+                Assert.IsTrue(host.Ui(() => host.Form.Visible));
+                string ini = Path.Combine(FormHost.Folder, "Aggregator.ini");
+                File.Delete(ini);
+                host.Ui(() => menu[1].PerformClick());
+                Assert.IsTrue(host.Ui(() => host.Form.IsDisposed));
+                StringAssert.Contains(File.ReadAllText(ini), "Skimmer Port=7300");
+            }
+        }
     }
 }

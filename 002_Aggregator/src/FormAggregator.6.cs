@@ -135,6 +135,7 @@ namespace Aggregator
       this.notifyIcon1.ContextMenuStrip = this.contextMenuStrip1;
       this.notifyIcon1.Icon = (System.Drawing.Icon) resources.GetObject("notifyIcon1.Icon");
       this.notifyIcon1.Text = "Aggregator";
+      this.notifyIcon1.Visible = true;
       this.notifyIcon1.MouseClick += new MouseEventHandler(this.notifyIcon1_MouseClick);
       this.groupBoxRBNMessages.Controls.Add((System.Windows.Forms.Control) this.labelRBNMessages);
       this.groupBoxRBNMessages.Location = new System.Drawing.Point(3, 11);
