@@ -45,8 +45,9 @@ namespace Aggregator.Tests
         {
             using (var host = new FormHost())
             {
-                Assert.IsTrue(host.Ui(() => host.Get<NotifyIcon>("notifyIcon1").Visible));
-                ToolStripItemCollection menu = host.Ui(() => host.Get<NotifyIcon>("notifyIcon1").ContextMenuStrip.Items);
+                NotifyIcon trayIcon = host.Get<NotifyIcon>("notifyIcon1");
+                Assert.IsTrue(host.Ui(() => trayIcon.Visible));
+                ToolStripItemCollection menu = host.Ui(() => trayIcon.ContextMenuStrip.Items);
                 host.Ui(() => menu[0].PerformClick());
                 Assert.IsFalse(host.Ui(() => host.Form.Visible));
                 host.Ui(() => menu[0].PerformClick());
