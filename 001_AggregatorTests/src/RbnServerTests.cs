@@ -1,10 +1,12 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace Aggregator.Tests
@@ -46,14 +48,75 @@ namespace Aggregator.Tests
         {
             using (var skimmer = Skimmer())
             using (var rbn = new FakeRbn(FakeRbn.Reply("", "14000-14100")))
-            using (var host = LoggedIn(skimmer, rbn))
+            using (var host = new FormHost())
             {
+                // The skew in the reply ("14,0.05") is read the same with a decimal comma.
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    host.ConnectPrimary(skimmer.Port);
+                    host.WaitFor(() => host.Text("textBoxRBNUserMsg") == "Connected to the RBN Server.");
+                }
+                finally
+                {
+                    CultureInfo.DefaultThreadCurrentCulture = null;
+                }
                 string id = rbn.Posted("/rx/6/id.php").Single();
                 StringAssert.StartsWith(id, "x.spotrelay.example/rx/6/id.php");
                 StringAssert.Contains(id, "\"skimCall\":\"K1ABC\"");
                 StringAssert.Contains(id, "\"bandLimits\":\"7000.0-7100.0,14000.0-14100.0\"");
                 StringAssert.Contains(host.Text("labelRBNMessages"), "Hello from the test");
                 StringAssert.StartsWith(host.Text("labelRBNSkewData"), "RBN calculated frequency offset is between -0.1 and +0.1 KHz");
+            }
+        }
+
+        [TestMethod]
+        public void ASecondaryServerGetsTheIdOnceAtATime()
+        {
+            string reply = FakeRbn.Reply(",\"secondaryServerURL\":\"http://second.spotrelay.example/rx\",\"secondaryBatchInterval\":60,\"spotSettings2\":[]", "14000-14100");
+            using (var skimmer = Skimmer())
+            using (var rbn = new FakeRbn(reply))
+            using (var host = LoggedIn(skimmer, rbn))
+            {
+                host.WaitFor(() => rbn.Posted("second.spotrelay.example/rx/id.php").Count == 1);
+                // A second reply while the secondary server's worker is still busy with the first.
+                var completed = new RunWorkerCompletedEventArgs(reply, null, false);
+                host.Ui(() =>
+                {
+                    host.Call("backgroundWorkerConnectToRBN_RunWorkerCompleted", null, completed);
+                    host.Call("backgroundWorkerConnectToRBN_RunWorkerCompleted", null, completed);
+                });
+                host.WaitFor(() => rbn.Posted("second.spotrelay.example/rx/id.php").Count == 2);
+            }
+        }
+
+        [TestMethod]
+        public void AnInstantPatt3ChUpdateDownloadsTheFileAndAppliesTheRestOfTheReply()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "patt3ch" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "Patt3Ch.lst"), "OLD\r\n");
+            byte[] patterns = Encoding.ASCII.GetBytes("K1ABC\r\nW1AW\r\n");
+            try
+            {
+                using (var skimmer = Skimmer())
+                using (var rbn = new FakeRbn(FakeRbn.Reply(",\"patt3chFileUrl\":\"http://files.spotrelay.example/Patt3Ch.lst\",\"patt3chFileHash\":\"abc\"", "14000-14100")))
+                using (var host = new FormHost())
+                {
+                    rbn.Files = name => name == "Patt3Ch.lst" ? patterns : null;
+                    host.Set("instantUpdatePatt3ChforWRTC", true);
+                    host.SetText("textBoxFolderForSkimmerReferenceFiles", folder.Replace('/', '\\'));
+                    // No Skimmer program to restart.
+                    host.SetText("textBoxSkimmerLocation", @"\nowhere\SkimSrv.exe");
+                    host.ConnectPrimary(skimmer.Port);
+                    host.WaitFor(() => host.Text("textBoxRBNUserMsg") == "Connected to the RBN Server.");
+                    CollectionAssert.AreEqual(patterns, File.ReadAllBytes(Path.Combine(folder, "Patt3Ch.lst")));
+                    StringAssert.StartsWith(host.Text("labelRBNSkewData"), "RBN calculated frequency offset is between -0.1 and +0.1 KHz");
+                }
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 

@@ -189,6 +189,43 @@ namespace Aggregator.Tests
 
             FormAggregator.FindSunriseSunSet("FN42", out good, out riseHours, out riseMins, out setHours, out setMins, out lat, out lon);
             Assert.IsFalse(good);
+
+            // At the pole that has its summer now, the sun does not set.
+            FormAggregator.FindSunriseSunSet(declination >= 0 ? "AR99xx" : "AA00aa", out good, out riseHours, out riseMins, out setHours, out setMins, out lat, out lon);
+            Assert.IsFalse(good);
+        }
+
+        [TestMethod]
+        public void NowLeavesARunningRttySkimmerServerAsThePrimaryRunning()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "rotation" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            int port = FakeRbn.FreePort();
+            foreach (string file in new[] { "RttySkimServ.exe", "SkimSrvStandIn.exe" })
+                File.Copy(Path.Combine(Path.GetDirectoryName(StandIn), file), Path.Combine(folder, file));
+            string rttyIni = SlotIni(folder, "RttySkimServ", port, 3548000);
+            Process rtty = Process.Start(new ProcessStartInfo(Path.Combine(folder, "RttySkimServ.exe")) { WorkingDirectory = folder, UseShellExecute = false });
+            try
+            {
+                using (var host = new FormHost())
+                {
+                    // Without the force box it is told over its connection to restart with the
+                    // slot's ini; the RTTY follow box only concerns a Skimmer Server primary.
+                    host.SetText("textBoxSkimmerLocation", Windows(Path.Combine(folder, "RttySkimServ.exe")));
+                    host.SetText("textBoxIni1Location", Windows(SlotIni(folder, "slot1", port, 7048000)));
+                    host.SetText("textBoxRTTYSkimServIniLocation", Windows(rttyIni));
+                    host.SetText("textBoxRTTYSkimServExeLocation", Path.Combine(folder, "RttySkimServ.exe"));
+                    host.Click("checkBoxRttySkimServRttyFolloCW");
+                    host.Click("buttonNowIni1");
+                    host.WaitFor(() => host.Text("labelStatusRotationStatus2") == ".ini changed to slot1.ini", 30000);
+                    Assert.IsFalse(rtty.HasExited);
+                }
+            }
+            finally
+            {
+                foreach (Process process in Process.GetProcessesByName("RttySkimServ")) process.Kill();
+                Directory.Delete(folder, true);
+            }
         }
 
         [TestMethod]

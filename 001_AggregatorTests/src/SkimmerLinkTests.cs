@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -129,6 +130,40 @@ namespace Aggregator.Tests
                 {
                     host.WaitFor(() => host.Text("labelSkmUserMsg").StartsWith("Connected to the Skimmer Server"), 30000);
                 }
+            }
+        }
+
+        [TestMethod]
+        public void ASignOnThatBreaksOffIsRetried()
+        {
+            var skimmer = new FakeSkimmer(Sett, "Login ok");
+            using (var host = new FormHost())
+            {
+                host.SetText("textBoxPort", skimmer.Port.ToString());
+                host.Click("buttonSkimmerConnect");
+                Assert.IsTrue(skimmer.LoggedIn.WaitOne(15000));
+                skimmer.Dispose();
+                host.WaitFor(() => host.Text("labelSkmUserMsg").StartsWith("Could not connect to primary Skimmer"), 30000);
+            }
+        }
+
+        [TestMethod]
+        public void ASecondarySkimmerResetAtLoginIsRetried()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            using (var host = new FormHost())
+            {
+                host.SetText("textBox1Port", ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+                // The reset comes before the program's first login write.
+                host.Ui(() =>
+                {
+                    host.Call("buttonSkim1Connect_Click", null, null);
+                    using (TcpClient peer = listener.AcceptTcpClient()) peer.LingerState = new LingerOption(true, 0);
+                    listener.Stop();
+                    Thread.Sleep(200);
+                });
+                host.WaitFor(() => host.Text("labelSkim1Status") == "Could not connect. Retrying", 30000);
             }
         }
 

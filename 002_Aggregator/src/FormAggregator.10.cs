@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Drawing;
 using System.ComponentModel;
 using System.Security.Cryptography;
+using System.Globalization;
 using Microsoft.Win32;
 
 namespace Aggregator
@@ -149,9 +150,8 @@ namespace Aggregator
             textBoxRBNUserMsg.ForeColor = Color.Green;
             textBoxStatusRBNUserMsg.ForeColor = textBoxRBNUserMsg.ForeColor;
             ServerData serverData = new ServerData();
-            // The reply is encoded as UTF-16 for the serializer. If parsing fails, the method
-            // returns with the counters already reset and the text turned green, but every timer
-            // and setting below keeps its old value.
+            // The reply is encoded as UTF-16 for the serializer. A reply that cannot be parsed is
+            // handled as a failed attempt, and every timer and setting below keeps its old value.
             MemoryStream ms = new MemoryStream(Encoding.Unicode.GetBytes(serialResponse));
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(serverData.GetType());
             try
@@ -161,6 +161,7 @@ namespace Aggregator
             }
             catch
             {
+                backgroundWorkerConnectToRBN_RunWorkerCompleted(sender, new RunWorkerCompletedEventArgs("failed to parse the reply", null, false));
                 return;
             }
             labelRBNMessages.Text = "";
@@ -217,7 +218,8 @@ namespace Aggregator
                         swForLogFile.Flush();
                         numberLinesInLogFile++;
                     }
-                    backgroundWorkerConnectToSecondaryServer.RunWorkerAsync(idMsgData);
+                    // A worker still busy with the previous reply's ID is left to finish it.
+                    if (!backgroundWorkerConnectToSecondaryServer.IsBusy) backgroundWorkerConnectToSecondaryServer.RunWorkerAsync(idMsgData);
                 }
             }
             if (sendingToSecondaryServer)
@@ -408,19 +410,19 @@ namespace Aggregator
                             try
                             {
                                 wc2.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
-                                // DownloadFileAsync returns at once, so the Skimmer restart below
-                                // can begin before the new file has been fully written.
-                                wc2.DownloadFileAsync(new System.Uri(uRLForPatt3ch), textBoxFolderForSkimmerReferenceFiles.Text + "\\Patt3Ch.lst");
+                                // The download completes before the Skimmer restart below, so
+                                // the restarted Skimmer loads the whole new file.
+                                wc2.DownloadFile(new System.Uri(uRLForPatt3ch), textBoxFolderForSkimmerReferenceFiles.Text + "\\Patt3Ch.lst");
+                                Completed(wc2, null);
 								string iniFolder = iniFileToUse.Substring(0, iniFileToUse.LastIndexOf("\\") + 1);
 								string skimmerFolder = textBoxSkimmerLocation.Text.Substring(0, textBoxSkimmerLocation.Text.LastIndexOf("\\") + 1);
 								string skimmerFileName = textBoxSkimmerLocation.Text.Substring(textBoxSkimmerLocation.Text.LastIndexOf("\\") + 1);
-								// Without the Skimmer executable there is nothing to restart, and
-								// the whole handler returns here. Every step after this point,
-								// including beacons, upload interval and skew display, is skipped
-								// for this reply.
+								// Without the Skimmer executable there is nothing to restart. The
+								// throw skips only the restart; the catch below lets the beacons,
+								// upload interval, skew display and the rest of this reply apply.
 								if (!File.Exists(textBoxSkimmerLocation.Text))
 								{
-									return;
+									throw new FileNotFoundException(textBoxSkimmerLocation.Text);
 								}
 								string[] parameters = new string[6] { skimmerFileName, iniFileToUse, skimmerFolder, textBoxSkimmerLocation.Text, iniFolder, textBoxRTTYSkimServIniLocation.Text };
 								sendStringToSkimmerTrafficListBox("parameters[0]  " + parameters[0]);
@@ -442,8 +444,6 @@ namespace Aggregator
                             }
                             finally
                             {
-                                // Disposing the WebClient in finally runs while the async download
-                                // may still be in progress.
                                 if (wc2 != null)
                                     wc2.Dispose();
                             }
@@ -497,6 +497,7 @@ namespace Aggregator
             }
             try
             {
+                beaconHashtable.Clear();
                 using (StreamReader rdr = new StreamReader("BEACONS.CSV"))
                 {
                     string line;
@@ -507,8 +508,8 @@ namespace Aggregator
                         // removed. For example, "14100.0" with "4U1UN" gives "4U1UN14100". A line
                         // shorter than that throws, and the table is then marked bad.
                         string callAndBand = items[1] + items[0].Remove((items[0].Length - 3));
-                        // The first entry for a key wins. Entries are only added here and never
-                        // removed, so stale beacons from earlier files stay in the table.
+                        // The first entry for a key wins. The table is emptied before each
+                        // read, so beacons dropped from the file leave it.
                         if (!beaconHashtable.ContainsKey(callAndBand))
                         {
                             beaconHashtable.Add(callAndBand, items[0]);
@@ -659,9 +660,9 @@ namespace Aggregator
                     }
                     // The largest absolute offset wins, and on a tie the first entry keeps it. For
                     // "7,0.3" and "14,-0.5", the entry "14,-0.5" is reported.
-                    if (Math.Abs(float.Parse(d)) > maxSkew)
+                    if (Math.Abs(float.Parse(d, CultureInfo.InvariantCulture)) > maxSkew)
                     {
-                        maxSkew = Math.Abs(float.Parse(d));
+                        maxSkew = Math.Abs(float.Parse(d, CultureInfo.InvariantCulture));
                         maxSkewString = spotSkew;
                     }
                 }
@@ -716,7 +717,7 @@ namespace Aggregator
                 }
                 // The 0.11 limit allows for rounding, so an offset of plus or minus 0.1 shown to
                 // one decimal place still counts as good.
-                if (Math.Abs(float.Parse(d1)) <= .11)
+                if (Math.Abs(float.Parse(d1, CultureInfo.InvariantCulture)) <= .11)
                 {
                     labelRBNSkewData.ForeColor = Color.Green;
                     labelRBNSkewData.Text = "RBN calculated frequency offset is between -0.1 and +0.1 KHz on all bands.\r\nThis is good and no action is needed.\r\n";

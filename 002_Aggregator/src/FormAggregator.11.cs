@@ -317,8 +317,8 @@ namespace Aggregator {
 		// Sends the message from a single user to all others
 		private void MessageReceived(string chatMessage) {
 			try {
-				// Send the message to all connections
-				foreach (Connection connectionItem in Clients) {
+				// Send the message to all connections; the list is locked against adds and removes.
+				lock (Clients) foreach (Connection connectionItem in Clients) {
 					try {
 						connectionItem.SendMessage(chatMessage);
 					} catch (Exception) {
@@ -331,15 +331,19 @@ namespace Aggregator {
 		}
 		// Adds a new client to the list of recipients of chat.
 		private void AddClient(Connection chatConnection) {
-			Clients.Add(chatConnection);
-			currentNumberClients++;
+			lock (Clients) {
+				Clients.Add(chatConnection);
+				currentNumberClients++;
+			}
 		}
 		// Removes a client from future messages
 		private void RemoveClient(Connection chatConnection) {
-			// Decrement the number of people who are here
-			currentNumberClients--;
-			// Remove him from the client list
-			Clients.Remove(chatConnection);
+			lock (Clients) {
+				// Decrement the number of people who are here
+				currentNumberClients--;
+				// Remove him from the client list
+				Clients.Remove(chatConnection);
+			}
 			// It should be ready to be killed off
 			chatConnection = null;
 		}

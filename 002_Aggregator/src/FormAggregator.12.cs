@@ -558,13 +558,16 @@ namespace Aggregator
             buttonSkim1Connect.Enabled = false;
             buttonSkim1Disconnect.Enabled = true;
 
-            // A fresh TcpClient is made for each attempt, because a closed TcpClient cannot
-            // connect again.
-            tcpSecondarySkimmers[1] = new TcpClient();
-
             // The retry timer can call this while a connect is still pending. The IsBusy check
-            // avoids the exception RunWorkerAsync throws on a busy worker.
-            if (!backgroundWorkerStartSecSkim1Connection.IsBusy) backgroundWorkerStartSecSkim1Connection.RunWorkerAsync();
+            // avoids the exception RunWorkerAsync throws on a busy worker, and leaves the pending
+            // attempt its TcpClient. A fresh TcpClient is made for each attempt, because a closed
+            // TcpClient cannot connect again; the previous one is closed first.
+            if (!backgroundWorkerStartSecSkim1Connection.IsBusy)
+            {
+                tcpSecondarySkimmers[1]?.Close();
+                tcpSecondarySkimmers[1] = new TcpClient();
+                backgroundWorkerStartSecSkim1Connection.RunWorkerAsync();
+            }
         }
 
         private void backgroundWorkerStartSecSkim1Connection_DoWork(object sender, DoWorkEventArgs e)
@@ -581,8 +584,9 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim1Connection_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // The cast relies on DoWork always setting Result.
-            if ((bool)e.Result)
+            // The cast relies on DoWork always setting Result. A skimmer disconnected while its
+            // connect was pending is not started.
+            if ((bool)e.Result && wantToUseSecondarySkimmer[1])
             {
                 labelSkim1Status.ForeColor = Color.Black;
                 labelSkim1Status.Text = "Connected";
@@ -641,6 +645,8 @@ namespace Aggregator
         {
             int inumber = (int)number;
             if (tcpSecondarySkimmers[inumber] == null) return;
+            // This thread serves this one connection. A reconnect puts a new client in the slot.
+            TcpClient client = tcpSecondarySkimmers[inumber];
             string scall = ""; string spass = "";
             // Numbers outside 1 to 8 log in with an empty call and password.
             switch (inumber)
@@ -682,22 +688,25 @@ namespace Aggregator
             }
             catch
             {
+                // A first login on this slot that fails has no writer or reader yet.
                 secondarySkimmerConnected[inumber] = false;
-                swSecondarySkimmerSenders[inumber].Close();
-                srSecondarySkimmerReceivers[inumber].Close();
+                swSecondarySkimmerSenders[inumber]?.Close();
+                srSecondarySkimmerReceivers[inumber]?.Close();
                 tcpSecondarySkimmers[inumber].Close();
                 return;
             }
 
             string s;
+            StreamReader reader = srSecondarySkimmerReceivers[inumber];
 
-            // The loop ends only when secondarySkimmerConnected is cleared by the disconnect
-            // button or the timer. Read errors do not end it.
-            while (srSecondarySkimmerReceivers[inumber] != null && secondarySkimmerConnected[inumber])
+            // The loop ends when secondarySkimmerConnected is cleared by the disconnect button or
+            // the timer, or when a reconnect has replaced this thread's client. Read errors do not
+            // end it.
+            while (client == tcpSecondarySkimmers[inumber] && secondarySkimmerConnected[inumber])
             {
                 try
                 {
-                    s = srSecondarySkimmerReceivers[inumber].ReadLine();
+                    s = reader.ReadLine();
 
                     if (s != null)
                     {
@@ -719,10 +728,14 @@ namespace Aggregator
                 }
                 Thread.Sleep(1);
             }
-            // Writer, reader and client are closed here once the loop has been told to stop.
-            swSecondarySkimmerSenders[inumber].Close();
-            srSecondarySkimmerReceivers[inumber].Close();
-            tcpSecondarySkimmers[inumber].Close();
+            // Writer, reader and client are closed here once the loop has been told to stop,
+            // unless they already belong to a newer connection.
+            if (client == tcpSecondarySkimmers[inumber])
+            {
+                swSecondarySkimmerSenders[inumber].Close();
+                srSecondarySkimmerReceivers[inumber].Close();
+                tcpSecondarySkimmers[inumber].Close();
+            }
         }
 
         private void autoStartSecondarySkimmers()

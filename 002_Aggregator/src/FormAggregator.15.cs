@@ -402,9 +402,9 @@ namespace Aggregator
         /// <param name="e"></param>
         private void buttonRTTYSkimServEdContestsIni_Click(object sender, EventArgs e)
         {
-            // Replace is case-sensitive. A path that does not contain exactly "RttySkimServ.ini"
-            // is passed on unchanged, so notepad would open that ini file itself.
-            string iniContestFile = textBoxRTTYSkimServIniLocation.Text.Replace("RttySkimServ.ini", "Contests.ini"); // International Version
+            // The file name is matched in any letter case. A path that does not contain
+            // "RttySkimServ.ini" is passed on unchanged, so notepad would open that ini file itself.
+            string iniContestFile = Regex.Replace(textBoxRTTYSkimServIniLocation.Text, @"RttySkimServ\.ini", "Contests.ini", RegexOptions.IgnoreCase); // International Version
             Process myProcess = new Process(); // NOTE-yep, this is the right "Text Editor." :)  modify path if necessary "C:\Windows\notepad.exe" 
             myProcess.StartInfo.FileName = "notepad.exe";
             myProcess.StartInfo.Arguments = "\"" + iniContestFile + "\"";
@@ -618,8 +618,9 @@ namespace Aggregator
                 double check = (Math.Sin(-0.83 * DE) - Math.Sin(UTToff * DE) * Math.Sin(Delta * DE)) / (Math.Cos(UTToff * DE) * Math.Cos(Delta * DE));
 
                 // Any value above .98 is rejected, not just values above 1. This fails days with
-                // no sunrise and also days when the sun only just clears the horizon.
-                if (check > .98)
+                // no sunrise and also days when the sun only just clears the horizon. Below -1 the
+                // sun does not set that day.
+                if (check > .98 || check < -1)
                 {
                     sucess = false;
                     return;
@@ -656,8 +657,10 @@ namespace Aggregator
             total2 = total - Math.Floor(total);
             temp = total2 * 24;
             hh = Convert.ToDouble(Math.Floor(temp));
-            // Minutes are rounded, not truncated, from the leftover part of the hour.
+            // Minutes are rounded, not truncated, from the leftover part of the hour. A round up
+            // to 60 carries into the hour.
             frac = Math.Round((temp - hh) * 60);
+            if (frac == 60) { frac = 0; hh++; }
             // Julian days begin at noon, so a fraction of 0 is 12:00. For example, JD 2451545.25
             // gives a fraction of .25, which is 6 hours, plus 12 gives 18:00. Results are in UTC.
             hours = hh + 12; // "+ 12" there to adjust for converting to International time
@@ -682,7 +685,8 @@ namespace Aggregator
             temp = total2 * 24;
             hh = Math.Floor(temp);
             frac = Math.Round((temp - hh) * 60);
-            return (hh + 12).ToString() + ":" + frac.ToString();
+            if (frac == 60) { frac = 0; hh++; }
+            return ((hh + 12) % 24).ToString() + ":" + frac.ToString();
         }
 
         /// <summary>
@@ -754,8 +758,7 @@ namespace Aggregator
 
             if (browserNumber == 0 || browserNumber == 9)
             {
-                // Dialogs for .exe files always start at c:\, but the folder they pick still
-                // becomes lastiniFileDirectory below.
+                // Dialogs for .exe files always start at c:\.
                 openFileDialog1.InitialDirectory = @"c:\";
                 openFileDialog1.Filter = "exe files (*.exe)|*.exe|All files (*.*)|*.*";
             }
@@ -812,9 +815,9 @@ namespace Aggregator
                         }
 
 
-                        // This runs for any browserNumber, even one that matched no text box
-                        // above.
-                        lastiniFileDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\") + 1);
+                        // Only a chosen .ini file's folder is kept; the .exe dialogs start at c:\.
+                        if (browserNumber >= 1 && browserNumber <= 8)
+                            lastiniFileDirectory = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\") + 1);
 
                         if (!readingINIfile)
                         {

@@ -86,7 +86,9 @@ namespace Aggregator
                     catch { }
                 }
 
-                if (checkBoxRttySkimServRttyFolloCW.Checked)
+                // Only a Skimmer Server primary restarts the following RTTY Skimmer Server below,
+                // so only then is it stopped here.
+                if (checkBoxRttySkimServRttyFolloCW.Checked && workerInfo[0].Contains("SkimSrv"))
                 {
                     Proc1 = Process.GetProcessesByName("RttySkimServ");   // Close RTTY Skimmer Server
                     foreach (Process Pp in Proc1)

@@ -204,6 +204,8 @@ namespace Aggregator
             }
 
 
+            // The previous attempt's TcpClient, failed or closed, is released first.
+            tcpSkimmerServer?.Close();
             tcpSkimmerServer = new TcpClient();
             // 64000-byte receive buffer for the spot stream.
             tcpSkimmerServer.ReceiveBufferSize = 64000;
@@ -614,7 +616,13 @@ namespace Aggregator
 
                 } //end If Not skimmConnectionOK
             } //end try
-            catch { }
+            catch
+            {
+                // A sign-on that breaks off or cannot be parsed is retried, as a failed connect is.
+                SkimmerConnected = false;
+                timerTrySkimConnection.Interval = 5000;
+                timerTrySkimConnection.Enabled = true;
+            }
         }
 
 
@@ -623,14 +631,16 @@ namespace Aggregator
 
         private void ReceiveSkimmerMessages()
         {
-            while (SkimmerConnected)
+            // This thread reads its own connection only; a reconnect's new reader ends it.
+            StreamReader reader = srSkimmerReceiver;
+            while (SkimmerConnected && reader == srSkimmerReceiver)
             {
 
 
                 try
                 {
                     //wait here for incoming messages - required by protocol.
-                    string line = srSkimmerReceiver.ReadLine();
+                    string line = reader.ReadLine();
                     // A closed link reads as null; it is left to the keep-alive timer to notice.
                     if (line == null) throw new IOException("Skimmer closed the connection.");
                     if (logSpotProcessing) { swForLogFile.WriteLine(line + " Received."); swForLogFile.Flush(); }

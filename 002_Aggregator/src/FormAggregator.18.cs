@@ -36,6 +36,7 @@ namespace Aggregator {
                 closeFormWithoutSavingini = true;
                 closedFromToolStrip = true;
                 this.Close();
+                return;
             }
             // FileMode.Append creates the log if it is missing and puts every write at the end of
             // the file.
@@ -802,7 +803,7 @@ namespace Aggregator {
 
             try
             {
-                UdpClient udpc = new UdpClient(uDPStatusServer, uDPStatusPort);
+                using UdpClient udpc = new UdpClient(uDPStatusServer, uDPStatusPort);
                 // Encoding.ASCII turns any non-ASCII character in the call into '?' before
                 // sending.
                 Byte[] sendBytes = Encoding.ASCII.GetBytes(msg + strHashCheck.Substring(0, 8));

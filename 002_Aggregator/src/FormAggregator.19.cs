@@ -684,9 +684,8 @@ namespace Aggregator
                         if (command.Length > 0)
                         {
                             string firstCharOfMsg = command.Substring(0, 1);
-                            // "bye", or any line starting with Ctrl-D (0x04), closes the session.
-                            // The code below still runs once on the closed streams, and
-                            // SendMessage swallows the resulting errors.
+                            // "bye", or any line starting with Ctrl-D (0x04), closes the session
+                            // and ends this thread.
                             if (new string[] { "bye", "\x04" }.Contains(command) || firstCharOfMsg == "\x04")
                             {
                                 SendMessage("GOOD BYE.");
@@ -697,6 +696,7 @@ namespace Aggregator
                                 this.ChatWriter.Close();
                                 this.ChatReader.Close();
                                 this.ChatConnection.Close();
+                                return;
                             }
                         }
                         // An empty line skips both branches with numError false and n 0, so it
@@ -737,19 +737,24 @@ namespace Aggregator
 
                         if(!numError)
                         {
-                            if (new string[] { "m" }.Contains(postfix))
+                            string[] spots;
+                            // The scratch list is static and shared by every connection, so it is
+                            // made and copied under the history's lock, and sent from the copy.
+                            lock (FormAggregator.listSpotsForLocalUserHistoryLocker)
                             {
-                                FormAggregator.AccesslistSpotsForLocalUserHistory("MakeScratchCopyNumMins", "", n);
+                                if (new string[] { "m" }.Contains(postfix))
+                                {
+                                    FormAggregator.AccesslistSpotsForLocalUserHistory("MakeScratchCopyNumMins", "", n);
+                                }
+                                else
+                                {
+                                    FormAggregator.AccesslistSpotsForLocalUserHistory("MakeScratchCopyNumSpots", "", n);
+                                }
+                                spots = FormAggregator.listSpotsForLocalUserHistoryScratchCopy.ToArray();
                             }
-                            else
+                            for (int i = 0; i < spots.Length; i++)
                             {
-                                FormAggregator.AccesslistSpotsForLocalUserHistory("MakeScratchCopyNumSpots", "", n);
-                            }
-                            // The scratch list is static and shared by every connection. It is
-                            // read here after the copy call returns.
-                            for (int i = 0; i < FormAggregator.listSpotsForLocalUserHistoryScratchCopy.Count; i++)
-                            {
-                                SendMessage(FormAggregator.listSpotsForLocalUserHistoryScratchCopy[i]);
+                                SendMessage(spots[i]);
                             }
                         }
                         else
@@ -778,7 +783,7 @@ namespace Aggregator
                     this.ChatReader.Close();
                     this.ChatConnection.Close();
                 }
-                catch { ; }
+                catch { this.ChatConnection.Close(); }
             }
         }
 

@@ -1146,9 +1146,8 @@ namespace Aggregator
 					// Trimming keeps the last (count - numberLinesToDropLogFileTo) lines. The
 					// count is unsigned, so if numberLinesToDropLogFileTo is larger than
 					// numberLinesInLogFile the subtraction wraps. The file is read in full, then
-					// deleted and rewritten in append mode. If any step fails, the catch leaves
-					// the writer possibly closed, and the WriteLine below then throws out of this
-					// method.
+					// deleted and rewritten in append mode. If any step fails after the writer
+					// was closed, the catch opens the log again to append, untrimmed.
 					if (numberLinesInLogFile >= maxNumberLinesInLogFile)
 					{
 						try
@@ -1191,6 +1190,12 @@ namespace Aggregator
 						}
 						catch
 						{
+							if (swForLogFile.BaseStream == null)
+							{
+								fsForLogFile.Close();
+								fsForLogFile = new FileStream("AggregatorLog.txt", FileMode.Append, FileAccess.Write);
+								swForLogFile = new StreamWriter(fsForLogFile);
+							}
 						}
 					}
 					timeNow = DateTime.UtcNow;

@@ -23,9 +23,10 @@ namespace Aggregator
             textBox2Port.Enabled = false;
             buttonSkim2Connect.Enabled = false;
             buttonSkim2Disconnect.Enabled = true;
-            tcpSecondarySkimmers[2] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim2Connection.IsBusy)
             {
+                tcpSecondarySkimmers[2]?.Close();
+                tcpSecondarySkimmers[2] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim2Connection.RunWorkerAsync();
             }
             return;
@@ -48,7 +49,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim2Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[2])
             {
                 labelSkim2Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim2Status.Text = "Connected";
@@ -88,9 +89,10 @@ namespace Aggregator
             textBox3Port.Enabled = false;
             buttonSkim3Connect.Enabled = false;
             buttonSkim3Disconnect.Enabled = true;
-            tcpSecondarySkimmers[3] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim3Connection.IsBusy)
             {
+                tcpSecondarySkimmers[3]?.Close();
+                tcpSecondarySkimmers[3] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim3Connection.RunWorkerAsync();
             }
             return;
@@ -113,7 +115,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim3Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[3])
             {
                 labelSkim3Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim3Status.Text = "Connected";
@@ -153,9 +155,10 @@ namespace Aggregator
             textBox4Port.Enabled = false;
             buttonSkim4Connect.Enabled = false;
             buttonSkim4Disconnect.Enabled = true;
-            tcpSecondarySkimmers[4] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim4Connection.IsBusy)
             {
+                tcpSecondarySkimmers[4]?.Close();
+                tcpSecondarySkimmers[4] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim4Connection.RunWorkerAsync();
             }
             return;
@@ -178,7 +181,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim4Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[4])
             {
                 labelSkim4Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim4Status.Text = "Connected";
@@ -216,9 +219,10 @@ namespace Aggregator
             textBox5Port.Enabled = false;
             buttonSkim5Connect.Enabled = false;
             buttonSkim5Disconnect.Enabled = true;
-            tcpSecondarySkimmers[5] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim5Connection.IsBusy)
             {
+                tcpSecondarySkimmers[5]?.Close();
+                tcpSecondarySkimmers[5] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim5Connection.RunWorkerAsync();
             }
             return;
@@ -241,7 +245,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim5Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[5])
             {
                 labelSkim5Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim5Status.Text = "Connected";
@@ -279,9 +283,10 @@ namespace Aggregator
             textBox6Port.Enabled = false;
             buttonSkim6Connect.Enabled = false;
             buttonSkim6Disconnect.Enabled = true;
-            tcpSecondarySkimmers[6] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim6Connection.IsBusy)
             {
+                tcpSecondarySkimmers[6]?.Close();
+                tcpSecondarySkimmers[6] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim6Connection.RunWorkerAsync();
             }
             return;
@@ -304,7 +309,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim6Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[6])
             {
                 labelSkim6Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim6Status.Text = "Connected";
@@ -342,9 +347,10 @@ namespace Aggregator
             textBox7Port.Enabled = false;
             buttonSkim7Connect.Enabled = false;
             buttonSkim7Disconnect.Enabled = true;
-            tcpSecondarySkimmers[7] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim7Connection.IsBusy)
             {
+                tcpSecondarySkimmers[7]?.Close();
+                tcpSecondarySkimmers[7] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim7Connection.RunWorkerAsync();
             }
             return;
@@ -367,7 +373,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim7Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[7])
             {
                 labelSkim7Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim7Status.Text = "Connected";
@@ -405,9 +411,10 @@ namespace Aggregator
             textBox8Port.Enabled = false;
             buttonSkim8Connect.Enabled = false;
             buttonSkim8Disconnect.Enabled = true;
-            tcpSecondarySkimmers[8] = new System.Net.Sockets.TcpClient();
             if (!backgroundWorkerStartSecSkim8Connection.IsBusy)
             {
+                tcpSecondarySkimmers[8]?.Close();
+                tcpSecondarySkimmers[8] = new System.Net.Sockets.TcpClient();
                 backgroundWorkerStartSecSkim8Connection.RunWorkerAsync();
             }
             return;
@@ -430,7 +437,7 @@ namespace Aggregator
 
         private void backgroundWorkerStartSecSkim8Connection_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
-            if ((bool)e.Result)
+            if ((bool)e.Result && wantToUseSecondarySkimmer[8])
             {
                 labelSkim8Status.ForeColor = System.Drawing.Color.Black;
                 labelSkim8Status.Text = "Connected";
@@ -657,14 +664,22 @@ namespace Aggregator
                 textBoxBadCalls.AppendText(sbc + "\r\n");
             }
 
-            using (System.IO.StreamWriter sw = new System.IO.StreamWriter("BadCalls.txt", false, System.Text.Encoding.ASCII))
+            // A read-only or locked file leaves the Apply button on, with a message.
+            try
             {
-                sw.Write(textBoxBadCalls.Text);
-                sw.Close();
-                sw.Dispose();
-                buttonApplyBadCallsChanges.Enabled = false;
-                labelBadCallsError.Text = "";
-                labelClickApplyButton.Visible = false;
+                using (System.IO.StreamWriter sw = new System.IO.StreamWriter("BadCalls.txt", false, System.Text.Encoding.ASCII))
+                {
+                    sw.Write(textBoxBadCalls.Text);
+                    sw.Close();
+                    sw.Dispose();
+                    buttonApplyBadCallsChanges.Enabled = false;
+                    labelBadCallsError.Text = "";
+                    labelClickApplyButton.Visible = false;
+                }
+            }
+            catch
+            {
+                labelBadCallsError.Text = "Could not write BadCalls.txt file.";
             }
             return;
         }

@@ -610,7 +610,8 @@ namespace Aggregator
                 // Inserting, removing or reordering a read shifts every value after it.
                 if (File.Exists("SkimAgg.ini"))
                 {
-                    StreamReader reader = System.IO.File.OpenText("SkimAgg.ini");
+                    // Disposed when this block is left, also when a conversion below throws.
+                    using StreamReader reader = System.IO.File.OpenText("SkimAgg.ini");
                     // ReadLine returns null past the end of the file. Convert.ToBoolean(null)
                     // gives false and Convert.ToInt32(null) gives 0, so a shorter file fills the
                     // later fields with false or 0 instead of throwing.
@@ -691,7 +692,7 @@ namespace Aggregator
                     rotationStatus = reader.ReadLine();
                     checkBoxOnlyInSCP.Checked = Convert.ToBoolean(reader.ReadLine());
                     checkBoxNotBadCalls.Checked = Convert.ToBoolean(reader.ReadLine());
-                    lastPopUpMsg = reader.ReadLine().Replace("~~987~~", "\r").Replace("~~789~~", "\n");
+                    lastPopUpMsg = (reader.ReadLine() ?? "").Replace("~~987~~", "\r").Replace("~~789~~", "\n");
                     checkBoxLocalUserLogIn.Checked = Convert.ToBoolean(reader.ReadLine());
                     checkBoxSendSETTToLocalUsers.Checked = Convert.ToBoolean(reader.ReadLine());
                     lastiniFileDirectory = reader.ReadLine();
@@ -725,8 +726,8 @@ namespace Aggregator
                     // reference folder, the RTTY settings and the FT8 sources have no lines in it
                     // and keep their designer values.
                     checkBoxUsingCombineSkimmers.Checked = Convert.ToBoolean(reader.ReadLine());
-                    // The reader is closed and disposed only here, at the end of this
-                    // straight-line sequence.
+                    // The reader is closed and disposed here at the end of this straight-line
+                    // sequence, or by its using declaration if a line above throws.
                     reader.Close();
                     reader.Dispose();
                 }
