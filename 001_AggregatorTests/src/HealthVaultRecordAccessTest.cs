@@ -50,8 +50,8 @@ namespace Aggregator.Tests
             var authRecords = authList[0].AuthorizedRecords.ToList();
             var authRecord2 = authRecords.ToList();
             
-            // This needs at least two validated patients, since it reads index 1.
-            HealthRecordAccessor accessor = new HealthRecordAccessor(connection, patients[1].RecordId);
+            // The same patient as above.
+            HealthRecordAccessor accessor = new HealthRecordAccessor(connection, validatedList[0].RecordId);
             var alt = accessor.GetAlternateIds();
             var alt2 = HealthRecordInfo.GetFromAlternateId(connection, "1");
 
