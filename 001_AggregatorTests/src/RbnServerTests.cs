@@ -6,7 +6,6 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
-using System.Threading;
 using Microsoft.VisualStudio.TestTools.UnitTesting;
 
 namespace Aggregator.Tests
@@ -46,27 +45,25 @@ namespace Aggregator.Tests
         [TestMethod]
         public void TheIdMessageIsPostedAndTheReplyShown()
         {
-            using (var skimmer = Skimmer())
-            using (var rbn = new FakeRbn(FakeRbn.Reply("", "14000-14100")))
-            using (var host = new FormHost())
+            // The skew in the reply ("14,0.05") is read the same with a decimal comma.
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                // The skew in the reply ("14,0.05") is read the same with a decimal comma.
-                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
-                try
+                using (var skimmer = Skimmer())
+                using (var rbn = new FakeRbn(FakeRbn.Reply("", "14000-14100")))
+                using (var host = LoggedIn(skimmer, rbn))
                 {
-                    host.ConnectPrimary(skimmer.Port);
-                    host.WaitFor(() => host.Text("textBoxRBNUserMsg") == "Connected to the RBN Server.");
+                    string id = rbn.Posted("/rx/6/id.php").Single();
+                    StringAssert.StartsWith(id, "x.spotrelay.example/rx/6/id.php");
+                    StringAssert.Contains(id, "\"skimCall\":\"K1ABC\"");
+                    StringAssert.Contains(id, "\"bandLimits\":\"7000.0-7100.0,14000.0-14100.0\"");
+                    StringAssert.Contains(host.Text("labelRBNMessages"), "Hello from the test");
+                    StringAssert.StartsWith(host.Text("labelRBNSkewData"), "RBN calculated frequency offset is between -0.1 and +0.1 KHz");
                 }
-                finally
-                {
-                    CultureInfo.DefaultThreadCurrentCulture = null;
-                }
-                string id = rbn.Posted("/rx/6/id.php").Single();
-                StringAssert.StartsWith(id, "x.spotrelay.example/rx/6/id.php");
-                StringAssert.Contains(id, "\"skimCall\":\"K1ABC\"");
-                StringAssert.Contains(id, "\"bandLimits\":\"7000.0-7100.0,14000.0-14100.0\"");
-                StringAssert.Contains(host.Text("labelRBNMessages"), "Hello from the test");
-                StringAssert.StartsWith(host.Text("labelRBNSkewData"), "RBN calculated frequency offset is between -0.1 and +0.1 KHz");
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
 
