@@ -5,7 +5,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 top=$(pwd)
-for project in 002_Aggregator/Aggregator.csproj stubs/SkimSrv/SkimSrv.csproj stubs/RbnServer/RbnServer.csproj; do
+for project in Aggregator/Aggregator.csproj stubs/SkimSrv/SkimSrv.csproj stubs/RbnServer/RbnServer.csproj; do
   dotnet build -nologo -v q "$project" >/dev/null
 done
 (cd stubs/RbnServer/bin/Debug && exec mono RbnServer.exe) > /tmp/RbnServer.log 2>&1 &
@@ -14,5 +14,5 @@ rbn=$!
 # Rotation may have restarted the Skimmer programs under their own names.
 trap 'kill $rbn 2>/dev/null; pkill -x SkimSrv.exe; pkill -x RttySkimServ.ex; true' EXIT
 export http_proxy=http://127.0.0.1:8090 PATH="$top/stubs:$PATH" MONO_IOMAP=all
-cd 002_Aggregator/bin/Debug
+cd Aggregator/bin/Debug
 mono Aggregator.exe
