@@ -19,7 +19,7 @@ namespace Aggregator
       this.groupBoxLocalUserPortNumber.TabStop = false;
       this.groupBoxLocalUserPortNumber.Text = "Local User Port Number";
       this.labelLocalUserPortNumberInstruction.AutoSize = true;
-      this.labelLocalUserPortNumberInstruction.Location = new System.Drawing.Point(6, WM_SHOWWINDOW);
+      this.labelLocalUserPortNumberInstruction.Location = new System.Drawing.Point(6, 24);
       this.labelLocalUserPortNumberInstruction.Name = "labelLocalUserPortNumberInstruction";
       this.labelLocalUserPortNumberInstruction.Size = new System.Drawing.Size(159, 26);
       this.labelLocalUserPortNumberInstruction.TabIndex = 8;
@@ -145,7 +145,7 @@ namespace Aggregator
       this.groupBoxRBNMessages.TabStop = false;
       this.groupBoxRBNMessages.Text = "Messages from the Reverse Beacon Network Server";
       this.labelRBNMessages.AutoSize = true;
-      this.labelRBNMessages.Location = new System.Drawing.Point(WM_Quit, WM_Quit);
+      this.labelRBNMessages.Location = new System.Drawing.Point(18, 18);
       this.labelRBNMessages.Name = "labelRBNMessages";
       this.labelRBNMessages.Size = new System.Drawing.Size(378, 26);
       this.labelRBNMessages.TabIndex = 7;
@@ -532,7 +532,7 @@ namespace Aggregator
       this.labelSelectBadCallFilter.Location = new System.Drawing.Point(36, 156);
       this.labelSelectBadCallFilter.Name = "labelSelectBadCallFilter";
       this.labelSelectBadCallFilter.Size = new System.Drawing.Size(205, 13);
-      this.labelSelectBadCallFilter.TabIndex = WM_Quit;
+      this.labelSelectBadCallFilter.TabIndex = 18;
       this.labelSelectBadCallFilter.Text = "Consider checking the Bad Calls filter box.";
       this.labelSelectBadCallFilter.Visible = false;
       this.labelClickApplyButton.AutoSize = true;
@@ -551,7 +551,7 @@ namespace Aggregator
       this.buttonEditBadCalls.UseVisualStyleBackColor = true;
       this.buttonEditBadCalls.Click += new System.EventHandler(this.buttonEditBadCalls_Click);
       this.labelBadCallsDescribeOption1.AutoSize = true;
-      this.labelBadCallsDescribeOption1.Location = new System.Drawing.Point(WM_Quit, 40);
+      this.labelBadCallsDescribeOption1.Location = new System.Drawing.Point(18, 40);
       this.labelBadCallsDescribeOption1.Name = "labelBadCallsDescribeOption1";
       this.labelBadCallsDescribeOption1.Size = new System.Drawing.Size(254, 39);
       this.labelBadCallsDescribeOption1.TabIndex = 13;
@@ -573,7 +573,7 @@ namespace Aggregator
       this.labelBadCallsError.TabIndex = 14;
       this.labelBadCallsError.Text = "Error Label";
       this.labelBadCallListDescrbeOption2.AutoSize = true;
-      this.labelBadCallListDescrbeOption2.Location = new System.Drawing.Point(WM_Quit, 187);
+      this.labelBadCallListDescrbeOption2.Location = new System.Drawing.Point(18, 187);
       this.labelBadCallListDescrbeOption2.Name = "labelBadCallListDescrbeOption2";
       this.labelBadCallListDescrbeOption2.Size = new System.Drawing.Size(244, 39);
       this.labelBadCallListDescrbeOption2.TabIndex = 15;
@@ -619,7 +619,7 @@ namespace Aggregator
       this.labelrestartSkimmerToUseNewPatt3CHFile.Font = new System.Drawing.Font("Microsoft Sans Serif", 11.25f, FontStyle.Bold, GraphicsUnit.Point, (byte) 0);
       this.labelrestartSkimmerToUseNewPatt3CHFile.Location = new System.Drawing.Point(90, 332);
       this.labelrestartSkimmerToUseNewPatt3CHFile.Name = "labelrestartSkimmerToUseNewPatt3CHFile";
-      this.labelrestartSkimmerToUseNewPatt3CHFile.Size = new System.Drawing.Size(624, WM_Quit);
+      this.labelrestartSkimmerToUseNewPatt3CHFile.Size = new System.Drawing.Size(624, 18);
       this.labelrestartSkimmerToUseNewPatt3CHFile.TabIndex = 14;
       this.labelrestartSkimmerToUseNewPatt3CHFile.Text = "You must restart each instance of Skimmer for the new Patt3Ch file to take effect.";
       this.buttonCheckForNewPatt3Ch.Location = new System.Drawing.Point(177, 256);

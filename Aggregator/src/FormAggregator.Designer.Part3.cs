@@ -86,7 +86,7 @@ namespace Aggregator
             numericUpDownIni8Hours.ValueChanged += new System.EventHandler(numericUpDownIni8Hours_ValueChanged);
             checkBoxIni8.AutoSize = true;
             checkBoxIni8.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            checkBoxIni8.Location = new System.Drawing.Point(WM_Quit, 148);
+            checkBoxIni8.Location = new System.Drawing.Point(18, 148);
             checkBoxIni8.Name = "checkBoxIni8";
             checkBoxIni8.Size = new System.Drawing.Size(32, 17);
             checkBoxIni8.TabIndex = 23;
@@ -172,7 +172,7 @@ namespace Aggregator
             numericUpDownIni6Hours.ValueChanged += new System.EventHandler(numericUpDownIni6Hours_ValueChanged);
             checkBoxIni6.AutoSize = true;
             checkBoxIni6.CheckAlign = System.Drawing.ContentAlignment.MiddleRight;
-            checkBoxIni6.Location = new System.Drawing.Point(WM_Quit, 86);
+            checkBoxIni6.Location = new System.Drawing.Point(18, 86);
             checkBoxIni6.Name = "checkBoxIni6";
             checkBoxIni6.Size = new System.Drawing.Size(32, 17);
             checkBoxIni6.TabIndex = 11;
@@ -568,7 +568,7 @@ namespace Aggregator
             checkBoxIni1.UseVisualStyleBackColor = true;
             checkBoxIni1.MouseClick += new System.Windows.Forms.MouseEventHandler(checkBoxIni1_MouseClick);
             labelIniFiles1.AutoSize = true;
-            labelIniFiles1.Location = new System.Drawing.Point(460, WM_SHOWWINDOW);
+            labelIniFiles1.Location = new System.Drawing.Point(460, 24);
             labelIniFiles1.Name = "labelIniFiles1";
             labelIniFiles1.Size = new System.Drawing.Size(44, 13);
             labelIniFiles1.TabIndex = 4;
@@ -586,7 +586,7 @@ namespace Aggregator
             labelIniHours1.TabIndex = 2;
             labelIniHours1.Text = "Hrs";
             labelIniActive1.AutoSize = true;
-            labelIniActive1.Location = new System.Drawing.Point(WM_Quit, 30);
+            labelIniActive1.Location = new System.Drawing.Point(18, 30);
             labelIniActive1.Name = "labelIniActive1";
             labelIniActive1.Size = new System.Drawing.Size(43, 13);
             labelIniActive1.TabIndex = 1;
@@ -732,7 +732,7 @@ namespace Aggregator
             groupBoxCombineSkimmersBands.Location = new System.Drawing.Point(442, 104);
             groupBoxCombineSkimmersBands.Name = "groupBoxCombineSkimmersBands";
             groupBoxCombineSkimmersBands.Size = new System.Drawing.Size(258, 316);
-            groupBoxCombineSkimmersBands.TabIndex = WM_SHOWWINDOW;
+            groupBoxCombineSkimmersBands.TabIndex = 24;
             groupBoxCombineSkimmersBands.TabStop = false;
             groupBoxCombineSkimmersBands.Text = "Check the bands the Skimmers cover.";
             checkBoxCombineSkimmers60.AutoSize = true;
