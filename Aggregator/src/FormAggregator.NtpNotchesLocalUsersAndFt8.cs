@@ -424,10 +424,10 @@ namespace Aggregator {
 			string hisCall = "";
 			string frequencyString = "";
 			string hisGrid = "";
-			string his4 = "";
+			string hisReport = "";
 			string txtReceived = "";
 			ulong dialFrequency = 0;
-			string modeV = "";
+			string mode = "";
 			DateTime lastCallTime = DateTime.Now;
 			List<string> lastPopulatedCalls = new List<string>();
 			List<Int64> lastTimesPopulated = new List<Int64>();
@@ -499,16 +499,16 @@ namespace Aggregator {
 
 							// Parse the StatusMessage
 							if (messageType == 1) { // Status type
-								UInt32 rigNameLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
+								UInt32 idLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
 								// Skips the length-prefixed string ahead of the dial frequency.
 								// The pointer must step past every field in order, or later reads
 								// land on the wrong bytes.
-								ptrbuffer = ptrbuffer + 4 + rigNameLength;
+								ptrbuffer = ptrbuffer + 4 + idLength;
 
 								dialFrequency = convertByteArrayToUint64(receiveBytes, ptrbuffer, 8);  // Dial Frequency uint64								
 								// Calibrated dial frequency in kHz with one decimal, padded to 10.
 								// For example, 14074000 Hz with factor 1 gives "   14074.0".
-								frequencyString = ((double)calibrationFactor * (double)dialFrequency / 1000).ToString("F1").PadLeft(10);
+								frequencyString = (calibrationFactor * dialFrequency / 1000).ToString("F1").PadLeft(10);
 								if (bGWNumber == 11) {
 									backgroundWorkerFT811.ReportProgress(0, "Dial Freq " + frequencyString);
 								}
@@ -545,36 +545,36 @@ namespace Aggregator {
 								ptrbuffer = ptrbuffer + 8;
 								UInt32 modeLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
 								ptrbuffer = ptrbuffer + 4;
-								modeV = System.Text.Encoding.ASCII.GetString(receiveBytes, (int)ptrbuffer, (int)modeLength);
+								mode = System.Text.Encoding.ASCII.GetString(receiveBytes, (int)ptrbuffer, (int)modeLength);
 							}
 
 							// Parse the Decode message
-							if (messageType == 2 && modeV.Equals("FT8")) {
-								UInt32 adifLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
-								ptrbuffer = ptrbuffer + 4 + adifLength;
+							if (messageType == 2 && mode.Equals("FT8")) {
+								UInt32 idLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
+								ptrbuffer = ptrbuffer + 4 + idLength;
 								// new decode flag, then the time
 								ptrbuffer = ptrbuffer + 1;
 								ptrbuffer = ptrbuffer + 4;
 
 								Int32 snr = convertByteArrayToInt32(receiveBytes, ptrbuffer, 4);
-								his4 = snr.ToString();
+								hisReport = snr.ToString();
 								ptrbuffer = ptrbuffer + 4;
 								ptrbuffer = ptrbuffer + 8;
 								Int32 offset = convertByteArrayToInt32(receiveBytes, ptrbuffer, 4);
 								ptrbuffer = ptrbuffer + 4;
-								UInt32 callLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
-								ptrbuffer = ptrbuffer + 4 + callLength;
-								UInt32 CheckToReceiveLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
+								UInt32 modeLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
+								ptrbuffer = ptrbuffer + 4 + modeLength;
+								UInt32 messageLength = convertByteArrayToUint32(receiveBytes, ptrbuffer, 4);
 
 								// A length of 0xFFFFFFFF (all ones) means there is no message
 								// text, so the decode is skipped.
-								if (CheckToReceiveLength != 4294967295) {
+								if (messageLength != UInt32.MaxValue) {
 									ptrbuffer = ptrbuffer + 4;
-									txtReceived = System.Text.Encoding.ASCII.GetString(receiveBytes, (int)ptrbuffer, (int)CheckToReceiveLength);
-									ptrbuffer = ptrbuffer + CheckToReceiveLength;
-									bool CheckcheckToReceivedFlagP = System.Convert.ToBoolean(receiveBytes[ptrbuffer]);
+									txtReceived = System.Text.Encoding.ASCII.GetString(receiveBytes, (int)ptrbuffer, (int)messageLength);
+									ptrbuffer = ptrbuffer + messageLength;
+									bool lowConfidence = System.Convert.ToBoolean(receiveBytes[ptrbuffer]);
 									ptrbuffer = ptrbuffer + 1;
-									bool CheckcheckToRecLow7Flag = System.Convert.ToBoolean(receiveBytes[ptrbuffer]);
+									bool offAir = System.Convert.ToBoolean(receiveBytes[ptrbuffer]);
 									string[] Words = txtReceived.Split(' ');
 
 									bool cnt = false;
@@ -618,7 +618,7 @@ namespace Aggregator {
 											// can override a call taken from a CQ.
 											if (Regex.IsMatch(Words[2], "^[R][+-]\\d{1,2}")) {
 												cnt = true;
-												his4 = Words[2].Substring(1);
+												hisReport = Words[2].Substring(1);
 												hisCall = Words[1];
 											}
 										}
@@ -627,26 +627,25 @@ namespace Aggregator {
 
 									// Both flag bytes after the text must be zero, and the text
 									// must match a CQ or an R-report form, before a spot is made.
-									if (cnt && (!CheckcheckToReceivedFlagP) && (!CheckcheckToRecLow7Flag)) {
+									if (cnt && (!lowConfidence) && (!offAir)) {
 										// We will drop the spot if we cannot recognize the typical responses of "CQ" or "R-xx". 
 										// Other messages, such as "RR73" or "TU" exchanges, are dropped.
 
 										bool dup = false;
-										// msgTime is a frequency in Hz, not a time: the dial
-										// frequency plus the audio offset, e.g. 14074000 + 1500 =
-										// 14075500. A decode counts as a dup when the same call
+										// spotFrequency is the dial frequency plus the audio offset
+										// in Hz, e.g. 14074000 + 1500 = 14075500. A decode counts as a dup when the same call
 										// was remembered within 1,000,000 of that value in the
 										// last ten minutes.
-										long msgTime = Convert.ToInt64(dialFrequency) + offset;
+										long spotFrequency = Convert.ToInt64(dialFrequency) + offset;
 										for (int n = 0; n < lastPopulatedCalls.Count; n++) {
-											if ((hisCall.Equals(lastPopulatedCalls[n])) & (Math.Abs(msgTime - lastPopulatedFrequencies[n]) < 1000000)) {
+											if ((hisCall.Equals(lastPopulatedCalls[n])) & (Math.Abs(spotFrequency - lastPopulatedFrequencies[n]) < 1000000)) {
 												dup = true;
 												break;
 											}
 										}
 										if (!dup) {
 											lastPopulatedCalls.Add(hisCall);
-											lastPopulatedFrequencies.Add(msgTime);
+											lastPopulatedFrequencies.Add(spotFrequency);
 											lastTimesPopulated.Add(System.DateTime.Now.Ticks);
 
 											string formattedSpot = "";
@@ -656,11 +655,11 @@ namespace Aggregator {
 												// the spot columns stay aligned with the longer
 												// skimmer-call prefix.
 												formattedSpot = "DX de " + (skimCall + "-#:").PadRight(10) + frequencyString.Substring(2) + "  "
-																+ hisCall.PadRight(14) + his4.PadLeft(3) + " dB   6 FT8  CQ " + hisGrid + "       "
+																+ hisCall.PadRight(14) + hisReport.PadLeft(3) + " dB   6 FT8  CQ " + hisGrid + "       "
 																+ DateTime.UtcNow.ToString("HHmm") + "Z";
 											} else {
 												formattedSpot = "DX de WSJTX-#:" + frequencyString + "  " + hisCall.PadRight(14)
-																+ his4.PadLeft(3) + " dB   6 FT8  CQ " + hisGrid + "       " + DateTime.UtcNow.ToString("HHmm") + "Z";
+																+ hisReport.PadLeft(3) + " dB   6 FT8  CQ " + hisGrid + "       " + DateTime.UtcNow.ToString("HHmm") + "Z";
 											}
 											if (bGWNumber == 11) {
 												backgroundWorkerFT811.ReportProgress(0, txtReceived + " spot generated");

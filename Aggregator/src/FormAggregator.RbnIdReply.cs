@@ -98,8 +98,8 @@ namespace Aggregator
 				// DateTime ticks are 100 ns each, so 3,000,000,000 ticks is 300 seconds. The
 				// window opens only when there has been no successful ID message for more than 5
 				// minutes.
-				Int64 ccc = dt.Ticks - lastIDMessageSuccessTime.Ticks;
-				if (ccc > 3000000000L && (!rBNConnectFailureWindowOpen))
+				Int64 ticksSinceLastIDSuccess = dt.Ticks - lastIDMessageSuccessTime.Ticks;
+				if (ticksSinceLastIDSuccess > 3000000000L && (!rBNConnectFailureWindowOpen))
 				{
 					try
 					{
@@ -668,56 +668,56 @@ namespace Aggregator
                 }
                 // Isolate the band and offset of the worst skew to display it.
                 int q = maxSkewString.IndexOf(",");
-                string b1 = maxSkewString.Substring(0, q);
-                string d1 = maxSkewString.Substring(q + 1, maxSkewString.Length - (q + 1));
-                string xx = "o";
-                if (b1.Equals("1"))
+                string maxSkewBand = maxSkewString.Substring(0, q);
+                string maxSkewValue = maxSkewString.Substring(q + 1, maxSkewString.Length - (q + 1));
+                string maxSkewBandName = "o";
+                if (maxSkewBand.Equals("1"))
                 {
-                    xx = "160 meters";
+                    maxSkewBandName = "160 meters";
                 }
-                if (b1.Equals("3"))
+                if (maxSkewBand.Equals("3"))
                 {
-                    xx = "80 meters";
+                    maxSkewBandName = "80 meters";
                 }
-                if (b1.Equals("7"))
+                if (maxSkewBand.Equals("7"))
                 {
-                    xx = "40 meters";
+                    maxSkewBandName = "40 meters";
                 }
-                if (b1.Equals("10"))
+                if (maxSkewBand.Equals("10"))
                 {
-                    xx = "30 meters";
+                    maxSkewBandName = "30 meters";
                 }
-                if (b1.Equals("14"))
+                if (maxSkewBand.Equals("14"))
                 {
-                    xx = "20 meters";
+                    maxSkewBandName = "20 meters";
                 }
-                if (b1.Equals("18"))
+                if (maxSkewBand.Equals("18"))
                 {
-                    xx = "17 meters";
+                    maxSkewBandName = "17 meters";
                 }
-                if (b1.Equals("21"))
+                if (maxSkewBand.Equals("21"))
                 {
-                    xx = "15 meters";
+                    maxSkewBandName = "15 meters";
                 }
-                if (b1.Equals("24"))
+                if (maxSkewBand.Equals("24"))
                 {
-                    xx = "12 meters";
+                    maxSkewBandName = "12 meters";
                 }
-                if (b1.Equals("28"))
+                if (maxSkewBand.Equals("28"))
                 {
-                    xx = "10 meters";
+                    maxSkewBandName = "10 meters";
                 }
-                if (b1.Equals("50"))
+                if (maxSkewBand.Equals("50"))
                 {
-                    xx = "Six meters";
+                    maxSkewBandName = "Six meters";
                 }
-                if (b1.Equals("144"))
+                if (maxSkewBand.Equals("144"))
                 {
-                    xx = "Two meters";
+                    maxSkewBandName = "Two meters";
                 }
                 // The 0.11 limit allows for rounding, so an offset of plus or minus 0.1 shown to
                 // one decimal place still counts as good.
-                if (Math.Abs(float.Parse(d1, CultureInfo.InvariantCulture)) <= .11)
+                if (Math.Abs(float.Parse(maxSkewValue, CultureInfo.InvariantCulture)) <= .11)
                 {
                     labelRBNSkewData.ForeColor = Color.Green;
                     labelRBNSkewData.Text = "RBN calculated frequency offset is between -0.1 and +0.1 KHz on all bands.\r\nThis is good and no action is needed.\r\n";
@@ -725,7 +725,7 @@ namespace Aggregator
                 else
                 {
                     labelRBNSkewData.ForeColor = Color.Red;
-                    labelRBNSkewData.Text = "RBN calculated frequency offset has a maximum value of " + d1 + " KHz on " + xx + ".\r\n";
+                    labelRBNSkewData.Text = "RBN calculated frequency offset has a maximum value of " + maxSkewValue + " KHz on " + maxSkewBandName + ".\r\n";
                     labelRBNSkewData.Text = labelRBNSkewData.Text + "Please calibrate your Skimmer(s) to reduce this offset to a value between -0.1 and +0.1 KHz.";
                 }
                 labelStatusRBNSkewData.ForeColor = labelRBNSkewData.ForeColor;

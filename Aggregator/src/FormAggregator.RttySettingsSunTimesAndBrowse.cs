@@ -580,9 +580,6 @@ namespace Aggregator
                 // The sunrise equation below counts longitude as positive to the west, hence the
                 // sign flip.
                 double LonHour = -elon;
-                // UTToff holds the latitude and is used as the latitude in the hour angle formulas
-                // below.
-                double UTToff = nlat;
                 // This counts days since the epoch at Julian date 2451545.0, with the small 0.0009
                 // day correction and the longitude offset as a fraction of a full turn.
                 double N = Julian - 2451545.0 - 0.0009 - (LonHour / 360);
@@ -615,7 +612,7 @@ namespace Aggregator
                 double Delta = Math.Asin(Math.Sin(lamda_sun * DE) * Math.Sin(23.45 * DE)) * RD;
                 // This is the cosine of the sunset hour angle. The -0.83 degree altitude is the
                 // usual allowance for refraction and the sun's radius.
-                double check = (Math.Sin(-0.83 * DE) - Math.Sin(UTToff * DE) * Math.Sin(Delta * DE)) / (Math.Cos(UTToff * DE) * Math.Cos(Delta * DE));
+                double check = (Math.Sin(-0.83 * DE) - Math.Sin(nlat * DE) * Math.Sin(Delta * DE)) / (Math.Cos(nlat * DE) * Math.Cos(Delta * DE));
 
                 // Any value above .98 is rejected, not just values above 1. This fails days with
                 // no sunrise and also days when the sun only just clears the horizon. Below -1 the
@@ -626,7 +623,7 @@ namespace Aggregator
                     return;
                 }
 
-                double w = Math.Acos((Math.Sin(-0.83 * DE) - Math.Sin(UTToff * DE) * Math.Sin(Delta * DE)) / (Math.Cos(UTToff * DE) * Math.Cos(Delta * DE))) * RD;
+                double w = Math.Acos((Math.Sin(-0.83 * DE) - Math.Sin(nlat * DE) * Math.Sin(Delta * DE)) / (Math.Cos(nlat * DE) * Math.Cos(Delta * DE))) * RD;
                 // w is in degrees, so dividing by 360 turns it into a fraction of a day after
                 // solar noon. Sunrise below uses the same offset before noon.
                 double J_set = 2451545.0009 + (w + LonHour) / 360 + n_star;
