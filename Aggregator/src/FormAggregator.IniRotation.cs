@@ -23,30 +23,30 @@ namespace Aggregator
             // run.
             try
             {
-                Process[] Proc1;
+                Process[] skimmerProcesses;
                 if (workerInfo[0].Contains("CwSkimmer"))
                 {
                     // GetProcessesByName takes a name without the extension, so everything from
                     // the last dot on is cut off.
-                    Proc1 = Process.GetProcessesByName(workerInfo[0].Substring(0, workerInfo[0].LastIndexOf(".")));
+                    skimmerProcesses = Process.GetProcessesByName(workerInfo[0].Substring(0, workerInfo[0].LastIndexOf(".")));
                     // CwSkimmer is only asked to close its main window. It is never killed.
-                    foreach (Process Pp in Proc1) { Pp.CloseMainWindow(); }
+                    foreach (Process skimmerProcess in skimmerProcesses) { skimmerProcess.CloseMainWindow(); }
                 }
 
                 if (workerInfo[0].Contains("SkimSrv"))
                 {
-                    Proc1 = Process.GetProcessesByName(workerInfo[0].Substring(0, workerInfo[0].LastIndexOf(".")));   // Close main Skimmer Server
-                    foreach (Process Pp in Proc1)
+                    skimmerProcesses = Process.GetProcessesByName(workerInfo[0].Substring(0, workerInfo[0].LastIndexOf(".")));   // Close main Skimmer Server
+                    foreach (Process skimmerProcess in skimmerProcesses)
                     {
                         // Posts a quit message to the window first, waits 2 s, then kills the
                         // process. Kill throws if the process already exited, which the empty
                         // catch absorbs.
-                        Int32 I = FindWindow(null, "Skimmer Server"); // Close through windows message
-                        PostMessage(I, WM_Quit, 0, 0);
+                        Int32 skimmerWindow = FindWindow(null, "Skimmer Server"); // Close through windows message
+                        PostMessage(skimmerWindow, WM_Quit, 0, 0);
                         System.Threading.Thread.Sleep(2000);
                         try
                         {
-                            Pp.Kill();
+                            skimmerProcess.Kill();
                         }
                         catch
                         {
@@ -57,15 +57,15 @@ namespace Aggregator
                     // .ini file is rewritten below before both are started again.
                     if (checkBoxRttySkimServRttyFolloCW.Checked)
                     {
-                        Proc1 = Process.GetProcessesByName("RttySkimServ");   // Close second RTTY Skimmer Server
-                        foreach (Process Pp in Proc1)
+                        skimmerProcesses = Process.GetProcessesByName("RttySkimServ");   // Close second RTTY Skimmer Server
+                        foreach (Process skimmerProcess in skimmerProcesses)
                         {
-                            Int32 I = FindWindow(null, "RTTY SkimServ"); // Close through windows message
-                            PostMessage(I, WM_Quit, 0, 0);
+                            Int32 skimmerWindow = FindWindow(null, "RTTY SkimServ"); // Close through windows message
+                            PostMessage(skimmerWindow, WM_Quit, 0, 0);
                             System.Threading.Thread.Sleep(2000);
                             try
                             {
-                                Pp.Kill();
+                                skimmerProcess.Kill();
                             }
                             catch
                             {
@@ -90,15 +90,15 @@ namespace Aggregator
                 // so only then is it stopped here.
                 if (checkBoxRttySkimServRttyFolloCW.Checked && workerInfo[0].Contains("SkimSrv"))
                 {
-                    Proc1 = Process.GetProcessesByName("RttySkimServ");   // Close RTTY Skimmer Server
-                    foreach (Process Pp in Proc1)
+                    skimmerProcesses = Process.GetProcessesByName("RttySkimServ");   // Close RTTY Skimmer Server
+                    foreach (Process skimmerProcess in skimmerProcesses)
                     {
-                        Int32 I = FindWindow(null, "RTTY SkimServ"); // Close through windows message
-                        PostMessage(I, WM_Quit, 0, 0);
+                        Int32 skimmerWindow = FindWindow(null, "RTTY SkimServ"); // Close through windows message
+                        PostMessage(skimmerWindow, WM_Quit, 0, 0);
                         System.Threading.Thread.Sleep(2000);
                         try
                         {
-                            Pp.Kill();
+                            skimmerProcess.Kill();
                         }
                         catch
                         {
@@ -109,15 +109,15 @@ namespace Aggregator
                 // .ini file can be overwritten and the process started fresh.
                 if (workerInfo[0].Contains("RttySkimServ") && checkBoxForcePrimaryRTTYSkimServStartStopOnRotation.Checked)
                 {
-                    Proc1 = Process.GetProcessesByName("RttySkimServ");   // Close RTTY Skimmer Server
-                    foreach (Process Pp in Proc1)
+                    skimmerProcesses = Process.GetProcessesByName("RttySkimServ");   // Close RTTY Skimmer Server
+                    foreach (Process skimmerProcess in skimmerProcesses)
                     {
-                        Int32 I = FindWindow(null, "RTTY SkimServ"); // Close through windows message
-                        PostMessage(I, WM_Quit, 0, 0);
+                        Int32 skimmerWindow = FindWindow(null, "RTTY SkimServ"); // Close through windows message
+                        PostMessage(skimmerWindow, WM_Quit, 0, 0);
                         System.Threading.Thread.Sleep(2000);
                         try
                         {
-                            Pp.Kill();
+                            skimmerProcess.Kill();
                         }
                         catch
                         {
@@ -131,48 +131,48 @@ namespace Aggregator
             // source but written to the [SDR] section of the secondary file.
             if (workerInfo[0].Contains("SkimSrv") && checkBoxRttySkimServRttyFolloCW.Checked) // Adjust values secondary Skimmer server .ini-file used for RTTY
             {
-                string right = workerInfo[1];  // .ini file for CWSkimmer
-                string RTTYSkimSrvTxt = workerInfo[5]; // .ini file secondary Skimmer Server
+                string skimmerIniFile = workerInfo[1];  // .ini file for CWSkimmer
+                string rttySkimServIniFile = workerInfo[5]; // .ini file secondary Skimmer Server
                 string setting;
 
-                setting = (GetValue2("Skimmer", "CenterFreqs48", right));
-                WritePrivateProfileString("Skimmer", "CenterFreqs48", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "CenterFreqs48", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "CenterFreqs48", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "CenterFreqs96", right));
-                WritePrivateProfileString("Skimmer", "CenterFreqs96", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "CenterFreqs96", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "CenterFreqs96", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "CenterFreqs192", right));
-                WritePrivateProfileString("Skimmer", "CenterFreqs192", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "CenterFreqs192", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "CenterFreqs192", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "SegmentSel48", right));
-                WritePrivateProfileString("Skimmer", "SegmentSel48", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "SegmentSel48", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "SegmentSel48", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "SegmentSel96", right));
-                WritePrivateProfileString("Skimmer", "SegmentSel96", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "SegmentSel96", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "SegmentSel96", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "SegmentSel192", right));
-                WritePrivateProfileString("Skimmer", "SegmentSel192", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "SegmentSel192", skimmerIniFile));
+                WritePrivateProfileString("Skimmer", "SegmentSel192", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "Rate", right));
-                WritePrivateProfileString("SDR", "Rate", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "Rate", skimmerIniFile));
+                WritePrivateProfileString("SDR", "Rate", setting, rttySkimServIniFile);
 
-                setting = (GetValue2("Skimmer", "FreqCalibration", right));
-                WritePrivateProfileString("SDR", "FreqCalibration", setting, RTTYSkimSrvTxt);
+                setting = (GetValueFromFile("Skimmer", "FreqCalibration", skimmerIniFile));
+                WritePrivateProfileString("SDR", "FreqCalibration", setting, rttySkimServIniFile);
                 // This closes the .ini file
-                WritePrivateProfileString(null, null, null, RTTYSkimSrvTxt);
+                WritePrivateProfileString(null, null, null, rttySkimServIniFile);
             }
             // RttySkimServ is started below without an ini argument, so the chosen file is copied
             // over its own .ini file. If the source does not exist, the old settings stay.
             if (workerInfo[0].Contains("RttySkimServ") && checkBoxForcePrimaryRTTYSkimServStartStopOnRotation.Checked)  // Copy .ini file to RttySkimServ
             {
-                string right = workerInfo[1];  // .ini file
-                string Rttyskim = textBoxRTTYSkimServIniLocation.Text;   // .ini-file for RttySkimServ
+                string skimmerIniFile = workerInfo[1];  // .ini file
+                string rttySkimServIniFile = textBoxRTTYSkimServIniLocation.Text;   // .ini-file for RttySkimServ
 
-                if (File.Exists(right))
+                if (File.Exists(skimmerIniFile))
                 {
                     try
                     {
-                        File.Copy(right, Rttyskim, true);
+                        File.Copy(skimmerIniFile, rttySkimServIniFile, true);
                     }
                     catch { }
                 }

@@ -630,8 +630,8 @@ namespace Aggregator
                 double J_set1 = J_set + 0.0053 * Math.Sin(M * DE) - 0.0069 * Math.Sin(2 * lamda_sun * DE);
                 double J_rise = 2451545.0009 + (-w + LonHour) / 360 + n_star;
                 double J_rise1 = J_rise + 0.0053 * Math.Sin(M * DE) - 0.0069 * Math.Sin(2 * lamda_sun * DE);
-                GetHoursMinsFormJulianDate(J_rise1, out sunriseHours, out sunriseMins);
-                GetHoursMinsFormJulianDate(J_set1, out sunsetHours, out sunsetMins);
+                GetHoursMinsFromJulianDate(J_rise1, out sunriseHours, out sunriseMins);
+                GetHoursMinsFromJulianDate(J_set1, out sunsetHours, out sunsetMins);
             }
             catch
             {
@@ -645,7 +645,7 @@ namespace Aggregator
         /// <param name="JD">julian date</param>
         /// <param name="hours">converted hours</param>
         /// <param name="mins">converted mins</param>
-        public static void GetHoursMinsFormJulianDate(double JD, out double hours, out double mins)
+        public static void GetHoursMinsFromJulianDate(double JD, out double hours, out double mins)
         {
             double total2, frac, hh;
             double temp;
@@ -653,7 +653,7 @@ namespace Aggregator
             total = JD;
             total2 = total - Math.Floor(total);
             temp = total2 * 24;
-            hh = Convert.ToDouble(Math.Floor(temp));
+            hh = Math.Floor(temp);
             // Minutes are rounded, not truncated, from the leftover part of the hour. A round up
             // to 60 carries into the hour.
             frac = Math.Round((temp - hh) * 60);
@@ -672,7 +672,7 @@ namespace Aggregator
         /// </summary>
         /// <param name="JD">calendar date</param>
         /// <returns></returns>
-        public static string GetHoursMinsFormJulianDate1(double JD)
+        public static string GetHoursMinsStringFromJulianDate(double JD)
         {
             double total2, frac, hh;
             double temp;

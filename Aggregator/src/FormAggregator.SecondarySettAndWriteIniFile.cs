@@ -92,7 +92,7 @@ namespace Aggregator
             return temp.ToString();
         }
         /// <summary>returns the ini file string from a given location and file</summary>
-        public string GetValue2(string section, string entry, string file)
+        public string GetValueFromFile(string section, string entry, string file)
         {
             // Same as GetValue, but reads the file named by the caller instead of iniFile.
             StringBuilder temp = new StringBuilder(1000);
