@@ -329,8 +329,8 @@ namespace Aggregator
                         {
                             sendStringToSkimmerTrafficListBox(" 0" + s);
                         }
-                        string[] tem = s.Split(new Char[] { ' ' });
-                        skimGrid = tem[tem.Length - 1].Replace(")", "");
+                        string[] qthLineWords = s.Split(new Char[] { ' ' });
+                        skimGrid = qthLineWords[qthLineWords.Length - 1].Replace(")", "");
                         skimGrid = skimGrid.Replace("(", "");
                         // Keeps the text from index 3 up to just before " (GRID)". For a
                         // 6-character grid, the first 3 and the last 9 characters are dropped.
@@ -349,19 +349,19 @@ namespace Aggregator
 
                         skimGrid = vSkimSignIn[vSkimSignIn.Length - 1].Replace(")", "");
                         skimGrid = skimGrid.Replace("(", "");
-                        // Expects "... operated by NAME, CALL in QTH (GRID)". s2 drops everything
-                        // up to and including "operated by ". s3 drops the trailing " (GRID)",
-                        // which is the grid length plus 3 characters. The QTH is the text after
-                        // the first " in ".
-                        string s2 = SkimSignIn.Substring(SkimSignIn.IndexOf("operated by") + 12);
-                        string s3 = s2.Substring(0, s2.Length - (3 + skimGrid.Length));
-                        SkimQTH = s3.Substring(s3.IndexOf(" in ") + 4);
-                        // s4 is "NAME, CALL". The call is its last space-separated token, and the
-                        // name is what remains once ", " and the call are removed.
-                        string s4 = s3.Substring(0, s3.Length - (SkimQTH.Length + 4));
-                        string[] s5 = s4.Split(new Char[] { ' ' });
-                        skimCall = s5[s5.Length - 1];
-                        SkimName = s4.Substring(0, s4.Length - (skimCall.Length + 2));
+                        // Expects "... operated by NAME, CALL in QTH (GRID)". afterOperatedBy drops
+                        // everything up to and including "operated by ". withoutGrid drops the trailing
+                        // " (GRID)", which is the grid length plus 3 characters. The QTH is the text
+                        // after the first " in ".
+                        string afterOperatedBy = SkimSignIn.Substring(SkimSignIn.IndexOf("operated by") + 12);
+                        string withoutGrid = afterOperatedBy.Substring(0, afterOperatedBy.Length - (3 + skimGrid.Length));
+                        SkimQTH = withoutGrid.Substring(withoutGrid.IndexOf(" in ") + 4);
+                        // nameAndCall is "NAME, CALL". The call is its last space-separated token, and
+                        // the name is what remains once ", " and the call are removed.
+                        string nameAndCall = withoutGrid.Substring(0, withoutGrid.Length - (SkimQTH.Length + 4));
+                        string[] nameAndCallWords = nameAndCall.Split(new Char[] { ' ' });
+                        skimCall = nameAndCallWords[nameAndCallWords.Length - 1];
+                        SkimName = nameAndCall.Substring(0, nameAndCall.Length - (skimCall.Length + 2));
 
                         spotSourceNameFromSkimmer = "CW Skimmer";
                         spotSourceGridLabelForForm = "primary Skimmer Operator Settings";
@@ -378,16 +378,16 @@ namespace Aggregator
 
                         skimGrid = vSkimSignIn[vSkimSignIn.Length - 1].Replace(")", "");
                         skimGrid = skimGrid.Replace("(", "");
-                        string s2 = SkimSignIn.Substring(SkimSignIn.IndexOf("operated by") + 12);
-                        string s3 = s2.Substring(0, s2.Length - (3 + skimGrid.Length));
-                        SkimQTH = s3.Substring(s3.IndexOf(" in ") + 4);
-                        string s4 = s3.Substring(0, s3.Length - (SkimQTH.Length + 4));
-                        string[] s5 = s4.Split(new Char[] { ' ' });
-                        skimCall = s5[s5.Length - 1];
-                        // The QTH is parsed above only so s4 can be cut to length. For this source
-                        // it is always reported as "Unknown".
+                        string afterOperatedBy = SkimSignIn.Substring(SkimSignIn.IndexOf("operated by") + 12);
+                        string withoutGrid = afterOperatedBy.Substring(0, afterOperatedBy.Length - (3 + skimGrid.Length));
+                        SkimQTH = withoutGrid.Substring(withoutGrid.IndexOf(" in ") + 4);
+                        string nameAndCall = withoutGrid.Substring(0, withoutGrid.Length - (SkimQTH.Length + 4));
+                        string[] nameAndCallWords = nameAndCall.Split(new Char[] { ' ' });
+                        skimCall = nameAndCallWords[nameAndCallWords.Length - 1];
+                        // The QTH is parsed above only so nameAndCall can be cut to length. For this
+                        // source it is always reported as "Unknown".
                         SkimQTH = "Unknown";
-                        SkimName = s4.Substring(0, s4.Length - (skimCall.Length + 2));
+                        SkimName = nameAndCall.Substring(0, nameAndCall.Length - (skimCall.Length + 2));
 
                         spotSourceNameFromSkimmer = "RCKskimmer";
                         spotSourceGridLabelForForm = "RCKskimmer Program Setup, Digi Modul tab";
@@ -418,8 +418,8 @@ namespace Aggregator
                         {
                             sendStringToSkimmerTrafficListBox(" 0" + s);
                         }
-                        string[] tem = s.Split(new Char[] { ' ' });
-                        skimGrid = tem[tem.Length - 1].Replace(")", "");
+                        string[] qthLineWords = s.Split(new Char[] { ' ' });
+                        skimGrid = qthLineWords[qthLineWords.Length - 1].Replace(")", "");
                         skimGrid = skimGrid.Replace("(", "");
                         SkimQTH = s.Substring(3, s.Length - (skimGrid.Length + 6));
                         spotSourceNameFromSkimmer = "Rttyskimserv";
