@@ -372,9 +372,8 @@ namespace Aggregator {
 					if (Count > 0) {
 						DateTime t = DateTime.UtcNow;
 						Int64 curTime = t.Ticks;
-						// Minutes to ticks at 10,000,000 ticks per second, e.g. 5 minutes gives
-						// 3,000,000,000 ticks.
-						Int64 timeSpan = parameter * 60 * (Int64)10000000;
+						// Minutes to ticks, e.g. 5 minutes gives 3,000,000,000 ticks.
+						Int64 timeSpan = parameter * TimeSpan.TicksPerMinute;
 						for (int n = 0; n < Count; n++) {
 							if ((curTime - listTimeSpotsAddedToLocalUserHistory[n]) < timeSpan) {
 								listSpotsForLocalUserHistoryScratchCopy.Add(listSpotsForLocalUserHistory[n]);

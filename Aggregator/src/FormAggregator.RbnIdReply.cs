@@ -301,7 +301,7 @@ namespace Aggregator
             // the difference between the server epoch and the NTP epoch.
             //
             Int64 NtpEpoch = getNTPEpoch();			// To Get Ntp epoch in seconds
-            DateTime dt2 = DateTime.UtcNow;
+            DateTime timeAfterNtpQuery = DateTime.UtcNow;
             // Any result below 100 is treated as a failed NTP reading rather than a real epoch.
             if(NtpEpoch <100)       // NTP server can't be reached
             {
@@ -332,7 +332,7 @@ namespace Aggregator
             // The reply gives this in seconds. It is converted to 100 ns ticks, so 120 becomes
             // 1,200,000,000.
             timeToWaitBeforeDeclaringDBmissedSpotTicks = serverData.statusFeedbackAggSpotsMissingDB * 10000000;
-            TimeSpan ts = dt2.Subtract(startDateTime);
+            TimeSpan ts = timeAfterNtpQuery.Subtract(startDateTime);
             timeDiff = ts.TotalSeconds - completeNTPEpochTime;
             statusServer = serverData.statusFeedbackServer + serverData.statusFeedbackLocation;
             uDPStatusServer = serverData.udpStatsdServer;
@@ -340,10 +340,10 @@ namespace Aggregator
             //
             // Next, get the sCP change information and get a new sCP file right now if need be.
             //
-            DateTime dt3 = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            DateTime masterFileDate = startDateTime;
             // masterFileEpoch is Unix seconds, and adding it to 1970-01-01 gives the date shown to
             // the user.
-            dt3 = dt3.AddSeconds(serverData.masterFileEpoch);
+            masterFileDate = masterFileDate.AddSeconds(serverData.masterFileEpoch);
             sCPURL = serverData.masterFileUrl;
             StringBuilder SCPHash = new StringBuilder();
             //
@@ -375,14 +375,14 @@ namespace Aggregator
             }
             else
             {
-				labelSCPFile.Text = "An SCP file dated " + dt3.ToShortDateString() + " " + dt3.ToShortTimeString() + " is avaliable. \r\nClick the button to download and use it.";
+				labelSCPFile.Text = "An SCP file dated " + masterFileDate.ToShortDateString() + " " + masterFileDate.ToShortTimeString() + " is avaliable. \r\nClick the button to download and use it.";
                 buttonDownLoadSCP.Enabled = true;
             }
             //
             // Next check to see if a Patt3Ch.lst file is needed.  If it is and we already have one then just read it else download one.
             //
             uRLForPatt3ch = Convert.ToString(serverData.patt3chFileUrl);
-            Patt3chDateTime = new DateTime(1970, 1, 1, 0, 0, 0, 0);
+            Patt3chDateTime = startDateTime;
             Patt3chDateTime = Patt3chDateTime.AddSeconds(serverData.patt3chFileEpoch);
             serverPatt3ChFileHash = serverData.patt3chFileHash;
             // In instant-update mode, a hash mismatch on an existing Patt3Ch.lst starts an async
@@ -736,11 +736,11 @@ namespace Aggregator
                 labelRBNSkewData.ForeColor = Color.Green;
                 // In the "u" format ("yyyy-MM-dd HH:mm:ssZ"), characters 11 to 15 are the HH:mm of
                 // the UTC time taken just after the NTP query.
-                labelRBNSkewData.Text = " At " + string.Format("{0:u}", dt2).Substring(11, 5) + "z the RBN was not showing any frequency offsets for your Skimmer(s).";
+                labelRBNSkewData.Text = " At " + string.Format("{0:u}", timeAfterNtpQuery).Substring(11, 5) + "z the RBN was not showing any frequency offsets for your Skimmer(s).";
                 labelStatusRBNSkewData.ForeColor = Color.Green;
                 labelStatusRBNSkewData.Text = labelRBNSkewData.Text;
             }
-            groupBoxRBNSkewData.Text = "Skew Data at " + string.Format("{0:u}", dt2).Substring(11, 5) + "z";
+            groupBoxRBNSkewData.Text = "Skew Data at " + string.Format("{0:u}", timeAfterNtpQuery).Substring(11, 5) + "z";
             label1RBNSkew.Text = bandSkews[0, 0] + "   " + bandSkews[0, 1];
             label2RBNSkew.Text = bandSkews[1, 0] + "   " + bandSkews[1, 1];
             label3RBNSkew.Text = bandSkews[2, 0] + "   " + bandSkews[2, 1];
