@@ -37,7 +37,7 @@ namespace Aggregator
                 DataContractJsonSerializer js = new DataContractJsonSerializer(rbnData.GetType());
                 MemoryStream ms = new MemoryStream();
                 js.WriteObject(ms, rbnData);
-                string json2 = Encoding.UTF8.GetString(ms.ToArray());
+                string messageBodyData = Encoding.UTF8.GetString(ms.ToArray());
                 rbnData.Spots.RemoveRange(0, rbnData.Spots.Count);
 
                 if (recordLogFile)
@@ -53,10 +53,10 @@ namespace Aggregator
                     HttpWebRequest req = (HttpWebRequest)WebRequest.Create(rbnServerURL);
                     req.Method = "POST";
                     req.ContentType = "application/json";
-                    req.ContentLength = json2.Length;
+                    req.ContentLength = messageBodyData.Length;
 
                     StreamWriter requestWriter = new StreamWriter(req.GetRequestStream(), Encoding.ASCII);
-                    requestWriter.Write(json2);
+                    requestWriter.Write(messageBodyData);
                     requestWriter.Close();
 
                     string msgresp;

@@ -61,7 +61,7 @@ namespace Aggregator
 
                 js.WriteObject(ms, statusFeedbackFullInfo);
 
-                string json2 = Encoding.UTF8.GetString(ms.ToArray());
+                string messageBodyData = Encoding.UTF8.GetString(ms.ToArray());
 
 
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(statusServer);
@@ -69,7 +69,6 @@ namespace Aggregator
                 req.Timeout = 15000; // 15 seconds
                 req.Method = "POST";
                 req.ContentType = "application/json";
-                string messageBodyData = json2;
                 // ContentLength is the character count. It equals the byte count only because the
                 // writer below encodes ASCII, which writes one byte per character.
                 req.ContentLength = messageBodyData.Length;
@@ -157,14 +156,14 @@ namespace Aggregator
         private void buttonDownloadPatt3ch_Click(object sender, EventArgs e)
         {
 
-            using (WebClient webClientp3 = new WebClient())
+            using (WebClient webClient = new WebClient())
             {
                 try
                 {
-                    webClientp3.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
+                    webClient.DownloadFileCompleted += new AsyncCompletedEventHandler(Completed);
                     // This catch only sees errors raised while starting the download, such as a
                     // malformed URL. Transfer errors arrive in Completed instead.
-                    webClientp3.DownloadFileAsync(new Uri(uRLForPatt3ch), textBoxFolderForSkimmerReferenceFiles.Text + "\\" + "Patt3Ch.lst");
+                    webClient.DownloadFileAsync(new Uri(uRLForPatt3ch), textBoxFolderForSkimmerReferenceFiles.Text + "\\" + "Patt3Ch.lst");
                 }
                 catch
                 {
@@ -324,8 +323,8 @@ namespace Aggregator
                     }
                     secondaryServerData.Hash = hash;
                     batchCamelCallSecondaryServer = "";
-                    DateTime timeNow1 = DateTime.UtcNow;
-                    TimeSpan timeSpan = timeNow1.Subtract(startDateTime);
+                    DateTime batchTime = DateTime.UtcNow;
+                    TimeSpan timeSpan = batchTime.Subtract(startDateTime);
                     // This is seconds since startDateTime less the timeDiff offset, rounded to
                     // milliseconds. For example, 125.4567 s elapsed with timeDiff 0.5 gives
                     // 124.957.
@@ -341,7 +340,7 @@ namespace Aggregator
 
                     js.WriteObject(ms, secondaryServerData);
 
-                    string json2 = Encoding.UTF8.GetString(ms.ToArray());
+                    string messageBodyData = Encoding.UTF8.GetString(ms.ToArray());
                     // The batch is emptied as soon as it has been serialized and before the POST.
                     // A failed send therefore loses these spots; they are not put back for the
                     // next tick.
@@ -366,7 +365,6 @@ namespace Aggregator
                         HttpWebRequest req = (HttpWebRequest)WebRequest.Create(secondaryServerURL);
                         req.Method = "POST";
                         req.ContentType = "application/json";
-                        string messageBodyData = json2;
                         // The length is in characters, as above. It matches the body only because
                         // the writer uses ASCII, one byte per character.
                         req.ContentLength = messageBodyData.Length;
