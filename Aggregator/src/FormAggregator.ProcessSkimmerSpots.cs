@@ -789,14 +789,14 @@ namespace Aggregator
 							// Any "CQ" found past the first character marks CQ-only mode. Its
 							// three characters (the word and a space) are cut so the rest keeps
 							// the same token layout.
-							int redundant = strMessageHeader.IndexOf("CQ");
+							int cqPosition = strMessageHeader.IndexOf("CQ");
 							justCQ = "0";
 							string stringToProcess = strMessageHeader;
 
-							if (redundant > 0) // base frequency is in CQ mode
+							if (cqPosition > 0) // base frequency is in CQ mode
 							{
 								justCQ = "1";
-								stringToProcess = strMessageHeader.Remove(redundant,3);
+								stringToProcess = strMessageHeader.Remove(cqPosition,3);
 							}
 
 							int indexOfSeparator = stringToProcess.IndexOf(" ",wordStartIndex);

@@ -56,12 +56,12 @@ namespace Aggregator
                     // Parsing with InvariantCulture after turning commas into points accepts
                     // either decimal mark. A word that is not a number throws FormatException out
                     // of this method, and so does a base frequency box that is not a number.
-                    decimal newDouble = decimal.Parse(words[i].Replace(",", "."), CultureInfo.InvariantCulture);
-                    newDouble += decimal.Parse(textBoxSkimBaseFreq.Text.Replace(",", "."), CultureInfo.InvariantCulture); ;
+                    decimal rangeEdge = decimal.Parse(words[i].Replace(",", "."), CultureInfo.InvariantCulture);
+                    rangeEdge += decimal.Parse(textBoxSkimBaseFreq.Text.Replace(",", "."), CultureInfo.InvariantCulture); ;
                     // "F1" formats with the current culture, so a comma can come out here; the
                     // next line turns it back into a point. With a base of 10, "7000" becomes
                     // "7010.0".
-                    words[i] = newDouble.ToString("F1");
+                    words[i] = rangeEdge.ToString("F1");
                     words[i] = words[i].Replace(",", "."); //Some countries use commas instead of decimal points 
                 }
                 secSkimFreqs = "";
