@@ -632,9 +632,9 @@ namespace Aggregator {
 
 										bool dup = false;
 										// spotFrequency is the dial frequency plus the audio offset
-										// in Hz, e.g. 14074000 + 1500 = 14075500. A decode counts as a dup when the same call
-										// was remembered within 1,000,000 of that value in the
-										// last ten minutes.
+										// in Hz, e.g. 14074000 + 1500 = 14075500. A decode counts
+										// as a dup when the same call was remembered within
+										// 1,000,000 of that value in the last ten minutes.
 										long spotFrequency = Convert.ToInt64(dialFrequency) + offset;
 										for (int n = 0; n < lastPopulatedCalls.Count; n++) {
 											if ((hisCall.Equals(lastPopulatedCalls[n])) & (Math.Abs(spotFrequency - lastPopulatedFrequencies[n]) < 1000000)) {

@@ -349,10 +349,10 @@ namespace Aggregator
 
                         skimGrid = vSkimSignIn[vSkimSignIn.Length - 1].Replace(")", "");
                         skimGrid = skimGrid.Replace("(", "");
-                        // Expects "... operated by NAME, CALL in QTH (GRID)". afterOperatedBy drops
-                        // everything up to and including "operated by ". withoutGrid drops the trailing
-                        // " (GRID)", which is the grid length plus 3 characters. The QTH is the text
-                        // after the first " in ".
+                        // Expects "... operated by NAME, CALL in QTH (GRID)". afterOperatedBy
+                        // drops everything up to and including "operated by ". withoutGrid drops
+                        // the trailing " (GRID)", which is the grid length plus 3 characters. The
+                        // QTH is the text after the first " in ".
                         string afterOperatedBy = SkimSignIn.Substring(SkimSignIn.IndexOf("operated by") + 12);
                         string withoutGrid = afterOperatedBy.Substring(0, afterOperatedBy.Length - (3 + skimGrid.Length));
                         SkimQTH = withoutGrid.Substring(withoutGrid.IndexOf(" in ") + 4);

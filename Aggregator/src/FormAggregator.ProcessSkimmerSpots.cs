@@ -65,9 +65,9 @@ namespace Aggregator
 						} while (Char.IsDigit (theChar) || theChar.Equals('-'));
 						index2++; // is at the char in the position just after the last char for the DX callsign
 
-						String frequencyText;
+						String freq;
 						// The frequency text is columns index2..24.
-						frequencyText = strMessageHeader.Substring(index2,25-index2);
+						freq = strMessageHeader.Substring(index2,25-index2);
 
 						string strDEcall;
 						
@@ -132,8 +132,7 @@ namespace Aggregator
 						// culture, so "14025,0" and "14025.0" both read as 14025.0. Bad text
 						// throws here, which the outer catch swallows, so the spot is dropped
 						// without a status.
-						decimal skimmerFrequency = decimal.Parse(frequencyText.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
-						string freq = frequencyText;
+						decimal skimmerFrequency = decimal.Parse(freq.Replace(",", "."), System.Globalization.CultureInfo.InvariantCulture);
 
 						// Validation code sent with the spot: "2" default, "1" CQ, "4" call tagged
 						// /B, "3" beacon list, "5" NCDXF list. Later checks overwrite earlier
